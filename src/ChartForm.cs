@@ -255,10 +255,10 @@ namespace ElnoZo {
         if (balance != 0) {
           // Cash, petty cash, bank and receivable ledgers go on the left. Every other kind goes on
           // the right.
-          if (dataTab.kind == (int)K_TabKind.cashbook ||
-           dataTab.kind == (int)K_TabKind.cashBox ||
-           dataTab.kind == (int)K_TabKind.bankbook ||
-           dataTab.kind == (int)K_TabKind.accountsReceivable) {
+          if (dataTab.kind == (int)TAB_KIND.CASH ||
+           dataTab.kind == (int)TAB_KIND.PETTY_CASH ||
+           dataTab.kind == (int)TAB_KIND.CREDIT ||
+           dataTab.kind == (int)TAB_KIND.CREDIT_SALES) {
             //資産グラフ
             int index = 0;
 

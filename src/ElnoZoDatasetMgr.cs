@@ -111,6 +111,33 @@ namespace ElnoZo {
             return 0;
         }
 
+        //外部ファイルのデータを開く(saveFileと同じ順に読み込む)
+        public int openFile(out string errMsg, out string logMsg, string filePath) {
+            this.init(out errMsg, out logMsg);
+
+            try {
+                using (FileStream stFile = new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
+                    using (BinaryReader readFile = new BinaryReader(stFile)) {
+                        uint version = readFile.ReadUInt32(); //ファイルバージョン
+
+                        this.companyDataMgr.read(out errMsg, out logMsg, readFile, version);
+
+                        this.tabMgr.read(out errMsg, out logMsg, readFile, version);
+                        this.accountTitleMgr.read(out errMsg, out logMsg, readFile, version);
+                        this.taxingDistrictMgr.read(out errMsg, out logMsg, readFile, version);
+                        this.transactionDataMgr.read(out errMsg, out logMsg, readFile, version);
+                    }
+                }
+            }
+            catch (System.Exception ex) {
+                errMsg = "ファイルを読み込めませんでした";
+                logMsg = ex.Message;
+                return (int)RETURN_NUMS.FILE_READ_ERROR;
+            }
+
+            return 0;
+        }
+
         //データを閉じる
         public int close(out string errMsg, out string logMsg) {
             errMsg = "";

@@ -498,15 +498,15 @@ namespace ElnoZo
                     switch (taxingDistrictData.roundingOff)
                     {
                         // 0:切捨て,1:切上げ,2:四捨五入
-                        case (int)Constant.taxRoundingOffType.TRUNC:
+                        case (int)ROUNDING_OFF.ROUND_DOWN:
                             printStr += " 切捨て";
                             break;
 
-                        case (int)Constant.taxRoundingOffType.CEILING:
+                        case (int)ROUNDING_OFF.ROUND_UP:
                             printStr += " 切上げ";
                             break;
 
-                        case (int)Constant.taxRoundingOffType.ROUNDING:
+                        case (int)ROUNDING_OFF.HALF_ADJUST:
                             printStr += " 四捨五入";
                             break;
 

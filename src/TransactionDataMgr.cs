@@ -171,8 +171,8 @@ namespace ElnoZo
                 data.idCompanionTab = idtmp;
 
                 // 貸借が逆になる場合
-                if (((tabKind != (int)Global.TABKIND.PROFIT) && (tabKindCompanion != (int)Global.TABKIND.PROFIT)) ||
-                    ((tabKind == (int)Global.TABKIND.PROFIT) && (tabKindCompanion == (int)Global.TABKIND.PROFIT)))
+                if (((tabKind != (int)TAB_KIND.PAYABLE) && (tabKindCompanion != (int)TAB_KIND.PAYABLE)) ||
+                    ((tabKind == (int)TAB_KIND.PAYABLE) && (tabKindCompanion == (int)TAB_KIND.PAYABLE)))
                 {
                     decimal tmp = data.creditor;
                     data.creditor = data.debtor;
@@ -309,8 +309,8 @@ namespace ElnoZo
                 a.idCompanionTab = idtmp;
 
                 // 貸借が逆になる場合
-                if (((tabKind != (int)Global.TABKIND.PROFIT) && (tabKindCompanion != (int)Global.TABKIND.PROFIT)) ||
-                    ((tabKind == (int)Global.TABKIND.PROFIT) && (tabKindCompanion == (int)Global.TABKIND.PROFIT)))
+                if (((tabKind != (int)TAB_KIND.PAYABLE) && (tabKindCompanion != (int)TAB_KIND.PAYABLE)) ||
+                    ((tabKind == (int)TAB_KIND.PAYABLE) && (tabKindCompanion == (int)TAB_KIND.PAYABLE)))
                 {
                     decimal tmp = a.creditor;
                     a.creditor = a.debtor;
@@ -339,8 +339,8 @@ namespace ElnoZo
                 a.idCompanionTab = idtmp;
 
                 // 貸借が逆になる場合
-                if (((tabKind != (int)Global.TABKIND.PROFIT) && (tabKindCompanion != (int)Global.TABKIND.PROFIT)) ||
-                    ((tabKind == (int)Global.TABKIND.PROFIT) && (tabKindCompanion == (int)Global.TABKIND.PROFIT)))
+                if (((tabKind != (int)TAB_KIND.PAYABLE) && (tabKindCompanion != (int)TAB_KIND.PAYABLE)) ||
+                    ((tabKind == (int)TAB_KIND.PAYABLE) && (tabKindCompanion == (int)TAB_KIND.PAYABLE)))
                 {
                     decimal tmp = a.creditor;
                     a.creditor = a.debtor;
