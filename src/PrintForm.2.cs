@@ -135,10 +135,10 @@ namespace ElnoZo {
             printPreviewDialog.ControlBox = false;
             //ツールバーのフォントと高さを設定
             ToolStrip toolstrip = (ToolStrip)printPreviewDialog.Controls["toolStrip1"];
-            toolstrip.Font = new Font("MS ゴシック", 12);
-            toolstrip.Height = 30;
             //印刷ボタンの非表示とページ表示の補正
             if (toolstrip != null) {
+                toolstrip.Font = new Font("MS ゴシック", 12);
+                toolstrip.Height = 30;
                 // The preview's own print button is hidden, so printing always goes through
                 // btn_Print and its printer dialog.
                 toolstrip.Items["printToolStripButton"].Visible = false;

@@ -1,5 +1,7 @@
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ElnoZo.Tests
@@ -156,6 +158,40 @@ namespace ElnoZo.Tests
             Assert.True(read.printTabName);
             Assert.True(read.autoOpenFile);
             Assert.Equal("/tmp/a.su5", read.openFile);
+        }
+    
+        static void Start(MainForm form, string expectedFile)
+        {
+            const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(MainForm).GetMethod("MainForm_Shown", ANY).Invoke(form, new object[] { form, System.EventArgs.Empty });
+            Assert.Equal(TabCST.TAB_NAME + " - " + Path.GetFileName(expectedFile), form.Text);
+            Assert.True(((ToolStripMenuItem)typeof(MainForm).GetField("menuItem_Print", ANY).GetValue(form)).Enabled);
+        }
+
+        [Fact]
+        public void MainFormOpensTheFileOfTheCommandLineElseTheAutoOpenFile()
+        {
+            string e, l;
+            string path = TestData.TempFile();
+            TestData.NewDataset().saveFile(out e, out l, path);
+            using (MainForm form = new MainForm(path))
+            {
+                Start(form, path);
+            }
+
+            string optionPath = Application.StartupPath + TabCST.OPTION_FILE_PATH;
+            OptionDataMgr options = new OptionDataMgr();
+            options.setAutoOpenFileSettings(out e, out l, true, path);
+            using (BinaryWriter w = new BinaryWriter(File.Create(optionPath)))
+            {
+                options.write(out e, out l, w);
+            }
+            using (MainForm form = new MainForm(""))
+            {
+                Start(form, path);
+            }
+            File.Delete(optionPath);
+            File.Delete(path);
         }
     }
 }

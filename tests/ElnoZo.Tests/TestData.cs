@@ -17,6 +17,17 @@ namespace ElnoZo.Tests
             return dataset;
         }
 
+        /// <summary>
+        /// 取引を1件追加する(相手帳簿なし)
+        /// </summary>
+        public static void Add(ElnoZoDatasetMgr dataset, int date, uint idTab, uint idAccountTitle, decimal debtor, decimal creditor, string memo = "摘要", uint idTaxingDistrict = 0)
+        {
+            string errMsg, logMsg;
+            TabData tab;
+            dataset.tab.getById(out errMsg, out logMsg, out tab, idTab);
+            dataset.transactionData.add(out errMsg, out logMsg, date, memo, "", idTab, idAccountTitle, idTaxingDistrict, debtor, creditor, date, false, 0, 0, tab.kind, 0);
+        }
+
         public static string TempFile()
         {
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".su5");
