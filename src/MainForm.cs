@@ -7,22 +7,21 @@ namespace ElnoZo
 {
     public partial class MainForm : Form
     {
-        private ElnoZoDatasetMgr dataset = new ElnoZoDatasetMgr();     //開いているデータ
+        private ElnoZoDatasetMgr dataset;                              //開いているデータ(開くまでメニューは無効)
         private OptionDataMgr optionData = new OptionDataMgr();        //オプション
+        private string optionPath = Application.StartupPath + TabCST.OPTION_FILE_PATH;   //オプションファイル
         private string startFile;                                      //起動時に開くファイル
 
         public MainForm(string startFilePath)
         {
             InitializeComponent();
             string errMsg, logMsg;
-            this.dataset.init(out errMsg, out logMsg);
             this.startFile = startFilePath;
 
             // オプションの読込
-            string optionPath = Application.StartupPath + TabCST.OPTION_FILE_PATH;
-            if (File.Exists(optionPath))
+            if (File.Exists(this.optionPath))
             {
-                using (BinaryReader readFile = new BinaryReader(new FileStream(optionPath, FileMode.Open, FileAccess.Read)))
+                using (BinaryReader readFile = new BinaryReader(new FileStream(this.optionPath, FileMode.Open, FileAccess.Read)))
                 {
                     this.optionData.read(out errMsg, out logMsg, readFile);
                 }
@@ -46,9 +45,8 @@ namespace ElnoZo
         {
             // オプションの保存
             string errMsg, logMsg;
-            string optionPath = Application.StartupPath + TabCST.OPTION_FILE_PATH;
-            Directory.CreateDirectory(Path.GetDirectoryName(optionPath));
-            using (BinaryWriter writeFile = new BinaryWriter(new FileStream(optionPath, FileMode.Create, FileAccess.Write)))
+            Directory.CreateDirectory(Path.GetDirectoryName(this.optionPath));
+            using (BinaryWriter writeFile = new BinaryWriter(new FileStream(this.optionPath, FileMode.Create, FileAccess.Write)))
             {
                 this.optionData.write(out errMsg, out logMsg, writeFile);
             }
