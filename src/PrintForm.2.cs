@@ -716,7 +716,10 @@ namespace ElnoZo {
             }
             //プレビュー表示であることを示す
             flgPrint = false;
+            //プレビューが差し替えた印刷コントローラを元に戻す
+            PrintController printController = printDocument.PrintController;
             printPreviewDialog.ShowDialog();
+            printDocument.PrintController = printController;
         }
         #endregion
         #endregion

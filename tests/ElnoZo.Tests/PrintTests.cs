@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -75,6 +77,24 @@ namespace ElnoZo.Tests
 
                 print.Choose("cmBox_StartMonth", 3);
                 Assert.False(print.MakePrintData());
+            }
+        }
+
+        [Fact]
+        public void PreviewGivesTheDocumentItsPrintControllerBack()
+        {
+            using (PrintFormDriver print = new PrintFormDriver(LedgerData()))
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                print.Choose("cmBox_EndMonth", 11);
+                PrintDocument document = print.Control<PrintDocument>("printDocument");
+                PrintPreviewDialog preview = print.Control<PrintPreviewDialog>("printPreviewDialog");
+                PrintController before = document.PrintController;
+                int ticks = 0;
+                timer.Tick += (s, e) => { if (preview.Visible && ++ticks == 3) preview.Close(); };
+                timer.Start();
+                print.Call("btn_Preview_Click", print.Form, EventArgs.Empty);
+                Assert.Same(before, document.PrintController);
             }
         }
     
