@@ -361,7 +361,8 @@ namespace ElnoZo {
 
       Font font = new Font("MS UI Gothic", 12, FontStyle.Bold);
       // Drops the trailing "月" from the selected item to leave the month number.
-      string title = workingCompany.year.ToString() + "年" + cmBox_BalanceSheet.Text.Substring(0, cmBox_BalanceSheet.Text.Length - 1) + "月度 帳簿バランス表";
+      //年は表示月の年(makeBalanceSheetDataの終了日と同じ計算)
+      string title = (workingCompany.year + (workingCompany.month + cmBox_BalanceSheet.SelectedIndex - 1) / 12).ToString() + "年" + cmBox_BalanceSheet.Text.Substring(0, cmBox_BalanceSheet.Text.Length - 1) + "月度 帳簿バランス表";
 
       //フォントの高さを測る
       float fontHeight = font.GetHeight(e.Graphics);
@@ -440,7 +441,7 @@ namespace ElnoZo {
       dataset.companyData.get(out companyName, out manager, out workingCompany);
 
       Font font = new Font("MS UI Gothic", 16, FontStyle.Bold);
-      string title = workingCompany.year.ToString() + "年" + cmBox_BalanceSheet.Text.Substring(0, cmBox_BalanceSheet.Text.Length - 1) + "月度 帳簿バランス表";
+      string title = (workingCompany.year + (workingCompany.month + cmBox_BalanceSheet.SelectedIndex - 1) / 12).ToString() + "年" + cmBox_BalanceSheet.Text.Substring(0, cmBox_BalanceSheet.Text.Length - 1) + "月度 帳簿バランス表";
 
       //フォントの高さを測る
       float fontHeight = font.GetHeight(e.Graphics);

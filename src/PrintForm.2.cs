@@ -496,7 +496,11 @@ namespace ElnoZo {
         //帳簿印刷モードに変更
         private void radioButtonTabPrint_CheckedChanged(object sender, EventArgs e) {
             // CheckedChanged fires on both checking and unchecking. Each handler sets its own
-            // state and applies the layout.
+            // state and applies the layout; this one only when it is checked.
+            //選択が外れた時は帳簿の確認をせず、選んだモードの処理に任せる
+            if (!radioBtn_TabPrint.Checked) {
+                return;
+            }
             printState = 0;
             CHANGE_STATUS();
         }

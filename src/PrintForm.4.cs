@@ -306,7 +306,7 @@ namespace ElnoZo
                 if (optiondataset.dspCalendarChange)
                 {
                     // 年号表示する場合
-                    tmpDate = new DateTime(Int32.Parse(companyData.year.ToString()), 1, 1);
+                    tmpDate = new DateTime(Int32.Parse(companyData.year.ToString()), Int32.Parse(companyData.month.ToString()), 1);
                     // A ja-JP culture with JapaneseCalendar makes "gg" the era name and "yy" the
                     // year within the era.
                     CultureInfo jpDateFormat = new CultureInfo("ja-JP", true);
@@ -638,10 +638,10 @@ namespace ElnoZo
             e.Graphics.DrawString("体 験 版", ItemFont, new SolidBrush(Color.Gray), dateRect, drawFormat);
 
             // ページ継続判定
-            if (pageNow == pageAll)
+            if (pageNow >= pageAll)
             {
                 // The return value tells whether another page follows. The last page ends
-                // printing.
+                // printing, and so does a page past it (no entries gives pageAll 0).
                 return false;
             }
 

@@ -280,7 +280,7 @@ namespace ElnoZo
                 {
                     // The era year comes from the first day of the fiscal year, formatted with the
                     // Japanese calendar.
-                    jp = new DateTime(int.Parse(cd.year.ToString()), 1, 1);
+                    jp = new DateTime(int.Parse(cd.year.ToString()), int.Parse(cd.month.ToString()), 1);
                     CultureInfo jpCulture = new CultureInfo("ja-JP", true);
                     jpCulture.DateTimeFormat.Calendar = new JapaneseCalendar();
                     str = String.Concat(jp.ToString("ggyy", jpCulture) + "年度 ");
@@ -620,8 +620,9 @@ namespace ElnoZo
             stringFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", f, new SolidBrush(Color.Gray), l, stringFormat);
 
-            // On the last page, false tells the caller that no more pages follow.
-            if (pageCurrent == pageAll)
+            // On the last page, false tells the caller that no more pages follow. A page past it
+            // (no data gives pageAll 0) ends printing too.
+            if (pageCurrent >= pageAll)
             {
                 return false;	//印刷終り
             }

@@ -457,14 +457,14 @@ namespace ElnoZo
             DateTimeFormatInfo dtfi;
             if (optiondataset.dspCalendarChange)
             {
-                dt = new DateTime(Int32.Parse((companyData.year).ToString().Substring(0, 4)), 1, 1);
+                dt = new DateTime(Int32.Parse((companyData.year).ToString().Substring(0, 4)), companyData.month, 1);
                 ci = new CultureInfo("ja-JP", true);
                 ci.DateTimeFormat.Calendar = new JapaneseCalendar();
                 dtfi = new DateTimeFormatInfo();
                 dtfi = ci.DateTimeFormat;
                 dtfi.Calendar = ci.DateTimeFormat.Calendar;
                 // "ggyy" with the Japanese calendar gives the era name and two-digit era year for
-                // the first four digits of companyData.year.
+                // the first month of the fiscal year.
                 wk = dt.ToString("ggyy", ci) + "年度　年間科目一覧";
             }
             else

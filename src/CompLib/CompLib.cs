@@ -156,7 +156,7 @@ namespace CompLib
                     writestring = data_assets[i].labelX.Substring(0, 13);
                 }
                 graphics.DrawString(writestring, boldFont, new SolidBrush(Color.Black), width / 27.3f * 1.5f + cellHeight * 1.2f, height / 16f * 4.3f + (i * cellHeight * 1.2f));
-                graphics.DrawString(StrConv.toCommaMoney(data_assets[i].num.ToString()) + "円", font, new SolidBrush(Color.Black), width / 27.3f * 10.1f - graphics.MeasureString(StrConv.toCommaMoney(data_assets[i].num.ToString()) + "円", boldFont).Width, height / 16f * 4.3f + (i * cellHeight * 1.2f));
+                graphics.DrawString(StrConv.toCommaMoney(data_assets[i].num.ToString()) + "円", font, new SolidBrush(Color.Black), width / 27.3f * 10.1f - graphics.MeasureString(StrConv.toCommaMoney(data_assets[i].num.ToString()) + "円", font).Width, height / 16f * 4.3f + (i * cellHeight * 1.2f));
             }
             cellHeight = fontSubTitle.GetHeight(graphics);
             graphics.DrawString("合計", fontSubTitle, new SolidBrush(Color.Black), width / 27.3f * 1.5f, height / 16f * 13.9f);
@@ -181,7 +181,7 @@ namespace CompLib
                     writestring = data_payable[i].labelX.Substring(0, 13);
                 }
                 graphics.DrawString(writestring, boldFont, new SolidBrush(Color.Black), width / 27.3f * 16.2f + cellHeight * 1.2f, height / 16f * 4.3f + (i * cellHeight * 1.2f));
-                graphics.DrawString(StrConv.toCommaMoney(data_payable[i].num.ToString()) + "円", font, new SolidBrush(Color.Black), width / 27.3f * 25.1f - graphics.MeasureString(StrConv.toCommaMoney(data_payable[i].num.ToString()) + "円", boldFont).Width, height / 16f * 4.3f + (i * cellHeight * 1.2f));
+                graphics.DrawString(StrConv.toCommaMoney(data_payable[i].num.ToString()) + "円", font, new SolidBrush(Color.Black), width / 27.3f * 25.1f - graphics.MeasureString(StrConv.toCommaMoney(data_payable[i].num.ToString()) + "円", font).Width, height / 16f * 4.3f + (i * cellHeight * 1.2f));
             }
             cellHeight = fontSubTitle.GetHeight(graphics);
             graphics.DrawString("合計", fontSubTitle, new SolidBrush(Color.Black), width / 27.3f * 16.2f, height / 16f * 13.9f);
@@ -191,6 +191,7 @@ namespace CompLib
                 graphics.DrawString("資産超過額", fontSubTitle, new SolidBrush(Color.Black), width / 27.3f * 16.2f, height / 16f * 13.9f + cellHeight * 1.2f);
                 graphics.DrawString(StrConv.toCommaMoney(Math.Abs(total - totalPayable).ToString()) + "円", fontSubTitle, new SolidBrush(Color.Black), width / 27.3f * 25.1f - graphics.MeasureString(StrConv.toCommaMoney(Math.Abs(total - totalPayable).ToString()) + "円", fontSubTitle).Width, height / 16f * 13.9f + cellHeight * 1.2f);
             }
+            boldFont.Dispose();
         }
     }
 }

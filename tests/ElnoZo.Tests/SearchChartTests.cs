@@ -71,9 +71,44 @@ namespace ElnoZo.Tests
         static void Paint(ChartForm form)
         {
             using (Bitmap bitmap = new Bitmap(772, 440))
+            {
+                Paint(form, bitmap);
+            }
+        }
+
+        static void Paint(ChartForm form, Bitmap bitmap)
+        {
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 typeof(ChartForm).GetMethod("pictureBox_BalanceSheet_Paint", ANY).Invoke(form, new object[] { form, new PaintEventArgs(graphics, new Rectangle(0, 0, 772, 440)) });
+            }
+        }
+
+        /// <summary>画面の表題の行が、画面と同じフォントと位置で描いた title と同じ画素か</summary>
+        static bool TitleIs(ChartForm form, string title)
+        {
+            using (Bitmap drawn = new Bitmap(772, 440))
+            using (Bitmap expected = new Bitmap(772, 440))
+            using (Graphics graphics = Graphics.FromImage(expected))
+            using (Font font = new Font("MS UI Gothic", 12, FontStyle.Bold))
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+            {
+                Paint(form, drawn);
+                graphics.Clear(Color.White);
+                format.Alignment = StringAlignment.Center;
+                float height = font.GetHeight(graphics);
+                graphics.DrawString(title, font, Brushes.Blue, new RectangleF(0, 20, 750, height), format);
+                for (int y = 20; y < 20 + height; y++)
+                {
+                    for (int x = 0; x < 772; x++)
+                    {
+                        if (drawn.GetPixel(x, y).ToArgb() != expected.GetPixel(x, y).ToArgb())
+                        {
+                            return false;
+                        }
+                    }
+                }
+                return true;
             }
         }
 
@@ -111,6 +146,11 @@ namespace ElnoZo.Tests
                 Assert.True(Get<Button>(chart, "btn_print_BalanceSheet").Enabled);
 
                 Assert.Equal(1, PrintFormDriver.PreviewPages(Get<PrintDocument>(chart, "printDocument_BalanceSheet")));
+
+                // 1月は翌年の月
+                Get<ComboBox>(chart, "cmBox_BalanceSheet").SelectedIndex = 9;
+                Assert.True(TitleIs(chart, "2025年1月度 帳簿バランス表"));
+                Assert.False(TitleIs(chart, "2024年1月度 帳簿バランス表"));
             }
         }
     }
