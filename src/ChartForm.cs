@@ -36,9 +36,9 @@ namespace ElnoZo {
       dataset = elnoZoDataset;
 
       //表示月計算
-      string companyName, manager;
+      string errMsg, logMsg;
       CompanyData company_data;
-      dataset.companyData.get(out companyName, out manager, out company_data);
+      dataset.companyData.get(out errMsg, out logMsg, out company_data);
 
       cmBox_BalanceSheet.Items.Clear();
       // Twelve items starting from company_data.month. With month 4 the list reads 4月, 5月 … 3月,
@@ -212,7 +212,7 @@ namespace ElnoZo {
 
       BalanceSheetData data = new BalanceSheetData();
 
-      string companyName, manager;
+      string errMsg, logMsg;
       CompanyData company_data;
 
       // Index 0 gives -1, which cancels the +1 in the month formula below so the end date falls in
@@ -222,10 +222,9 @@ namespace ElnoZo {
       dataBalanceSheet_assets.Clear();
       dataBalanceSheet_payable.Clear();
 
-      dataset.companyData.get(out companyName, out manager, out company_data);
+      dataset.companyData.get(out errMsg, out logMsg, out company_data);
 
       decimal balance;
-      string companyName2, manager2;
       TabData dataTab;
       List<TransactionData> dataTransaction;
 
@@ -237,9 +236,9 @@ namespace ElnoZo {
       // 14 / 12 = 1 and the month is 14 % 12 + 1 = 3, giving (year+1)*10000 + 331.
       int searchEndDate = (company_data.year + (company_data.month + precedingBSMonth) / 12) * 10000 + ((company_data.month + precedingBSMonth) % 12 + 1) * 100 + 31;
       for (uint cnt = 0; cnt < dataset.tab.count; ++cnt) {
-        dataset.tab.getByOrder(out companyName2, out manager2, out dataTab, cnt);
+        dataset.tab.getByOrder(out errMsg, out logMsg, out dataTab, cnt);
 
-        dataset.getSearchData(out companyName2, out manager2, out dataTransaction, false, dataTab.id, true, 0, false, "", false, "", true, searchStartDate, searchEndDate, false, 0, 0);
+        dataset.getSearchData(out errMsg, out logMsg, out dataTransaction, false, dataTab.id, true, 0, false, "", false, "", true, searchStartDate, searchEndDate, false, 0, 0);
 
         //期初残高
         balance = dataTab.initialBalance;
@@ -355,9 +354,9 @@ namespace ElnoZo {
       }
 
       #region 表題描画
-      string companyName, manager;
+      string errMsg, logMsg;
       CompanyData workingCompany;
-      dataset.companyData.get(out companyName, out manager, out workingCompany);
+      dataset.companyData.get(out errMsg, out logMsg, out workingCompany);
 
       Font font = new Font("MS UI Gothic", 12, FontStyle.Bold);
       // Drops the trailing "月" from the selected item to leave the month number.
@@ -436,9 +435,9 @@ namespace ElnoZo {
       }
 
       #region 表題描画
-      string companyName, manager;
+      string errMsg, logMsg;
       CompanyData workingCompany;
-      dataset.companyData.get(out companyName, out manager, out workingCompany);
+      dataset.companyData.get(out errMsg, out logMsg, out workingCompany);
 
       Font font = new Font("MS UI Gothic", 16, FontStyle.Bold);
       string title = (workingCompany.year + (workingCompany.month + cmBox_BalanceSheet.SelectedIndex - 1) / 12).ToString() + "年" + cmBox_BalanceSheet.Text.Substring(0, cmBox_BalanceSheet.Text.Length - 1) + "月度 帳簿バランス表";

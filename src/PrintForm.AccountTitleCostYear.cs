@@ -78,8 +78,8 @@ namespace ElnoZo
             // データ取得処理------------------------------------------
             // 会社データ取得
             CompanyData companyData;
-            string sql, readerErrMsg;
-            dataset.companyData.get(out sql, out readerErrMsg, out companyData);
+            string errMsg, logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // ページ数計算
             int pageMax;
@@ -188,7 +188,7 @@ namespace ElnoZo
                 if (PrintData.data[PrintData.printPos].companionTab)
                 {
                     TabData tabdata;
-                    dataset.tab.getById(out sql, out readerErrMsg, out tabdata, PrintData.data[PrintData.printPos].idCompanionTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabdata, PrintData.data[PrintData.printPos].idCompanionTab);
                     wk += "《" + tabdata.name + "》";
                 }
                 height = printFont.memo.GetHeight(e.Graphics);
@@ -199,7 +199,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(wk, printFont.memo, printBrush, printRect, stringFormat);
                 // 科目
                 TabData tdata;
-                dataset.tab.getById(out sql, out readerErrMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
                 // 借方金額・貸方金額
                 decimal debtor = (tdata.kind == 4) ?
                     PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
@@ -289,7 +289,7 @@ namespace ElnoZo
                 for (int j = 0; j < lineNum && PrintData.printPos < PrintData.data.Count; j++)
                 {
                     TabData tdata;
-                    dataset.tab.getById(out sql, out readerErrMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
                     decimal debtor = (tdata.kind == 4) ?
                         PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                     PrintData.totalDebtor += debtor;
@@ -379,8 +379,8 @@ namespace ElnoZo
             // データ取得処理------------------------------------------
             // 会社データ取得
             CompanyData companyData;
-            string sql, readerErrMsg;
-            dataset.companyData.get(out sql, out readerErrMsg, out companyData);
+            string errMsg, logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // 抽出データ数
             int dataNumForPrintAll = (radioBtn_Creditor.Checked || radioBtn_Both.Checked ? PrintData.dataYearAccountTitleCreditor.Count : 0);

@@ -12,7 +12,7 @@ namespace ElnoZo
         bool makePrintData()
         {
             int dateFrom = 0, dateTo = 0;
-            string uid, psw;
+            string errMsg, logMsg;
             List<TransactionData> tdList;
             TabData tabData;
             TaxingDistrictData taxRate;
@@ -43,7 +43,7 @@ namespace ElnoZo
                     dateTo = getSelectDate(cmBox_EndMonth.SelectedIndex - 1, 31);
 
                     // 元データ取得
-                    dataset.getSearchData(out uid, out psw, out PrintData.data
+                    dataset.getSearchData(out errMsg, out logMsg, out PrintData.data
                      , false, tabList[cmBox_TabName.SelectedIndex].id
                      , true, 0
                      , false, ""
@@ -104,7 +104,7 @@ namespace ElnoZo
                     dateTo = getSelectDate(cmBox_EndMonth.SelectedIndex - 1, 31);
 
                     // 元データ取得
-                    dataset.getSearchData(out uid, out psw, out PrintData.data
+                    dataset.getSearchData(out errMsg, out logMsg, out PrintData.data
                      , true, 0
                      , false, accountTitleList[cmBox_AccountTitle.SelectedIndex].id
                      , false, ""
@@ -140,7 +140,7 @@ namespace ElnoZo
                     if (radioBtn_PageEven.Checked)//偶数ページのみ
                         for (int i = 0; i < PrintData.data.Count && i < (cmBox_Paper.SelectedIndex == 2 ? lineNum + 1 : lineNum); i++)
                         {
-                            dataset.tab.getById(out uid, out psw, out tabData, PrintData.data[i].idTab);
+                            dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[i].idTab);
                             // For kind 4 tabs the debtor and creditor columns are swapped.
                             PrintData.totalDebtor += tabData.kind == 4 ? PrintData.data[i].debtor : PrintData.data[i].creditor;
                             PrintData.totalCreditor += tabData.kind == 4 ? PrintData.data[i].creditor : PrintData.data[i].debtor;
@@ -153,7 +153,7 @@ namespace ElnoZo
                     tdList = new List<TransactionData>();
 
                     // 元データ取得
-                    dataset.getSearchData(out uid, out psw, out tdList
+                    dataset.getSearchData(out errMsg, out logMsg, out tdList
                      , true, 0
                      , true, 0
                      , false, ""
@@ -167,7 +167,7 @@ namespace ElnoZo
                         for (uint i = 0; i < dataset.accountTitle.count; i++)
                         {
                             yalwk = new YearAccountTitleRow();
-                            dataset.accountTitle.getByOrder(out uid, out psw, out yalwk.accountTitle, 0, i);
+                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, 0, i);
                             if (!yalwk.accountTitle.intendTab)
                             {
                                 wcWk = false;
@@ -175,13 +175,13 @@ namespace ElnoZo
                                 {
                                     if (tdList[j].idAccountTitle != yalwk.accountTitle.id)
                                         continue;
-                                    dataset.tab.getById(out uid, out psw, out tabData, tdList[j].idTab);
+                                    dataset.tab.getById(out errMsg, out logMsg, out tabData, tdList[j].idTab);
                                     tmp = tabData.kind == 4 ? tdList[j].debtor : tdList[j].creditor;
                                     if (tmp != 0)
                                     {
                                         balwk = getMonthIndex(tdList[j].date);
                                         yalwk.totalMonth[balwk] += tmp;
-                                        dataset.taxingDistrict.getById(out uid, out psw, out taxRate, tdList[j].idTaxingDistrict);
+                                        dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxRate, tdList[j].idTaxingDistrict);
                                         // Tax is rounded per entry before being summed. It is not
                                         // computed on the month total.
                                         yalwk.totalMonthTax[balwk] += calculationTax(tmp, taxRate);
@@ -196,7 +196,7 @@ namespace ElnoZo
                         for (uint i = 0; i < dataset.accountTitle.count; i++)
                         {
                             yalwk = new YearAccountTitleRow();
-                            dataset.accountTitle.getByOrder(out uid, out psw, out yalwk.accountTitle, 0, i);
+                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, 0, i);
                             if (!yalwk.accountTitle.intendTab)
                             {
                                 wcWk = false;
@@ -204,13 +204,13 @@ namespace ElnoZo
                                 {
                                     if (tdList[j].idAccountTitle != yalwk.accountTitle.id)
                                         continue;
-                                    dataset.tab.getById(out uid, out psw, out tabData, tdList[j].idTab);
+                                    dataset.tab.getById(out errMsg, out logMsg, out tabData, tdList[j].idTab);
                                     tmp = tabData.kind == 4 ? tdList[j].creditor : tdList[j].debtor;
                                     if (tmp != 0)
                                     {
                                         balwk = getMonthIndex(tdList[j].date);
                                         yalwk.totalMonth[balwk] += tmp;
-                                        dataset.taxingDistrict.getById(out uid, out psw, out taxRate, tdList[j].idTaxingDistrict);
+                                        dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxRate, tdList[j].idTaxingDistrict);
                                         yalwk.totalMonthTax[balwk] += calculationTax(tmp, taxRate);
                                         wcWk = true;
                                     }
@@ -237,7 +237,7 @@ namespace ElnoZo
                     // 項目毎
                     for (uint i = 0; i < dataset.tab.count; i++)
                     {
-                        dataset.tab.getByOrder(out uid, out psw, out tabData, i);
+                        dataset.tab.getByOrder(out errMsg, out logMsg, out tabData, i);
                         // 外部借入金or預かり金のみ処理する
                         if (tabData.kind != 3 && tabData.kind != 4)
                             continue;
@@ -247,7 +247,7 @@ namespace ElnoZo
                             continue;
 
                         // 会社情報を取得
-                        dataset.companyData.get(out uid, out psw, out comp);
+                        dataset.companyData.get(out errMsg, out logMsg, out comp);
                         dlwk = new DebtCreditRow();
                         {
                             // 支払日設定
@@ -275,7 +275,7 @@ namespace ElnoZo
 
                         // データ取得
                         tdList = new List<TransactionData>();
-                        dataset.getSearchData(out uid, out psw, out tdList
+                        dataset.getSearchData(out errMsg, out logMsg, out tdList
                          , false, tabData.id
                          , true, 0
                          , false, ""
@@ -377,7 +377,7 @@ namespace ElnoZo
                     // 偶数・奇数ページ指定モードならページ位置を移動する
                     if (radioBtn_PageEven.Checked)//偶数ページのみ
                         for(int i = 0; i < PrintData.data.Count && i < lineNum; i++){
-                            dataset.tab.getById(out uid, out psw, out tabData, PrintData.data[i].idTab);
+                            dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[i].idTab);
                             PrintData.totalDebtor += tabData.kind == 4 ? PrintData.data[i].debtor : PrintData.data[i].creditor;
                             PrintData.totalCreditor += tabData.kind == 4 ? PrintData.data[i].creditor : PrintData.data[i].debtor;
                             PrintData.printPos++;
@@ -395,8 +395,8 @@ namespace ElnoZo
             CompanyData comp;
             int month;
             int retMonth;
-            string uid, psw;
-            dataset.companyData.get(out uid, out psw, out comp);
+            string errMsg, logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out comp);
             // Takes characters 4-5 of the yyyymmdd value, so the date must have eight digits. The
             // result is the month's position from the start month. With comp.month 4, April gives
             // 0 and March gives 12 - 4 + 3 = 11.
@@ -589,9 +589,9 @@ namespace ElnoZo
         private int getSelectDate (int adjustMonth, int day)
         {
             CompanyData comp;           
-            string uid, psw;
+            string errMsg, logMsg;
 
-            dataset.companyData.get( out uid, out psw, out comp);
+            dataset.companyData.get( out errMsg, out logMsg, out comp);
             // Builds a yyyymmdd integer with the month offset counted from the company's start
             // month, carrying into the next year past December. With comp.month 4: offset -1 gives
             // month 4 of comp.year, and offset 8 gives month 1 of comp.year + 1.

@@ -84,15 +84,15 @@ namespace ElnoZo
             e.Graphics.TranslateTransform(int.Parse(label_AdjustX.Text), int.Parse(label_AdjustY.Text));
 
             /* データの取得 */
-            string companyId;		//法人番号のID
-            string companyVersion;	//法人データのバージョン番号
+            string errMsg;
+            string logMsg;
             CompanyData companyData; //法人データ
             TabData tabData;
             AccountTitleData accountTitleData;
             TaxingDistrictData taxingDistrictData;
             int i;                  //行位置
 
-            dataset.companyData.get(out companyId, out companyVersion, out companyData);
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             /* ページ計算 */
             int allPage = PrintData.data.Count / LINE_NUM_SEARCH + (PrintData.data.Count % LINE_NUM_SEARCH == 0 ? 0 : 1);
@@ -310,7 +310,7 @@ namespace ElnoZo
                     e.Graphics.DrawString(s, pfs.date, sb, rect, stf);
                 }
                 /* 帳簿を印字 */
-                dataset.tab.getById(out companyId, out companyVersion, out tabData, PrintData.data[PrintData.printPos].idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
                 
                 // Kinds outside 0 to 4 print no book name.
                 switch (tabData.kind)
@@ -335,7 +335,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(s, pfs.accountTitleTabName, sb, rect, stf);
 
                 /* 相手科目を印字 */
-                dataset.accountTitle.getById(out companyId, out companyVersion, out accountTitleData, PrintData.data[PrintData.printPos].idAccountTitle);
+                dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData, PrintData.data[PrintData.printPos].idAccountTitle);
                 s = accountTitleData.name;
                 height = pfs.accountTitle.GetHeight(e.Graphics);
                 rect = new RectangleF(tab2x, line2y + 10 * i + boxwidth, 25, height);
@@ -349,7 +349,7 @@ namespace ElnoZo
                 // own book is fetched again before its kind is used for the amounts.
                 if (PrintData.data[PrintData.printPos].companionTab == true) //補助科目があればメモに付け加える
                 {
-                    dataset.tab.getById(out companyId, out companyVersion, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idCompanionTab);
                     s += "《" + tabData.name + "》";
                 }
 
@@ -359,7 +359,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(s, pfs.memo, sb, rect, stf);
 
                 /* 課税区分を印字 */
-                dataset.taxingDistrict.getById(out companyId, out companyVersion, out taxingDistrictData, PrintData.data[PrintData.printPos].idTaxingDistrict);
+                dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrictData, PrintData.data[PrintData.printPos].idTaxingDistrict);
                 s = taxingDistrictData.name;
 
                 // A zero rate prints the district name alone, without a rate or rounding mode.
@@ -389,7 +389,7 @@ namespace ElnoZo
                 }
 
                 /* 金額を印字 */
-                dataset.tab.getById(out companyId, out companyVersion, out tabData, PrintData.data[PrintData.printPos].idTab);
+                dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
 
                 // The amounts are swapped for every book except kind 4 (買掛帳): there the debtor
                 // amount goes in the 借方 column, while in the other books the creditor amount does.
@@ -475,7 +475,7 @@ namespace ElnoZo
             {
                 for (i = 0; i < LINE_NUM_SEARCH && PrintData.printPos < PrintData.data.Count; i++)
                 {
-                    dataset.tab.getById(out companyId, out companyVersion, out tabData, PrintData.data[PrintData.printPos].idTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
                     decimal money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                     PrintData.totalDebtor += money;
                     money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;

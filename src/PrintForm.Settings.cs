@@ -54,19 +54,19 @@ namespace ElnoZo {
             cmBox_TabKind.SelectedIndex = 0;
             //勘定科目一覧印刷科目選択セットアップ
             AccountTitleData accountTitle;
-            String outId;
-            String outEventDate;
+            String errMsg;
+            String logMsg;
             for (uint t = 0; t < dataset.accountTitle.count; t++) {
                 // Account titles are read in stored order. The combo index then matches
                 // accountTitleList.
-                dataset.accountTitle.getByOrder(out outId, out outEventDate, out accountTitle, 0, t);
+                dataset.accountTitle.getByOrder(out errMsg, out logMsg, out accountTitle, 0, t);
                 accountTitleList.Add(accountTitle);
                 cmBox_AccountTitle.Items.Add(accountTitle.name);
             }
             cmBox_AccountTitle.SelectedIndex = 0;
             //帳簿出力期間設定
             CompanyData compData;
-            dataset.companyData.get(out outId, out outEventDate, out compData);
+            dataset.companyData.get(out errMsg, out logMsg, out compData);
             cmBox_StartMonth.Items.Clear();
             cmBox_EndMonth.Items.Clear();
             // Builds twelve months in fiscal order, starting from compData.month. With month = 4,
@@ -525,10 +525,10 @@ namespace ElnoZo {
             tabList.Clear();
             cmBox_TabName.Items.Clear();
             TabData data;
-            String outId;
-            String outEventDate;
+            String errMsg;
+            String logMsg;
             for (uint t = 0; t < dataset.tab.count; t++) {
-                dataset.tab.getByOrder(out outId, out outEventDate, out data, t);
+                dataset.tab.getByOrder(out errMsg, out logMsg, out data, t);
                 // tabKindList is indexed by the kind combo's SelectedIndex, so its entries must
                 // stay in the same order as the items added to cmBox_TabKind.
                 if (tabKindList[cmBox_TabKind.SelectedIndex] == data.kind) {
@@ -665,10 +665,10 @@ namespace ElnoZo {
         /// 印刷ダイアログ終了
         /// </summary>
         private void btn_Close_Click(object sender, EventArgs e) {
-            string chName, chFilePath;
+            string errMsg, logMsg;
             // The current header options are saved on closing, so the next dialog opens with the
             // same choices.
-            optiondataset.setPrintSettings(out chName, out chFilePath, chkBox_PrintPageNumber.Checked, chkBox_PrintCompany.Checked, chkBox_AccountingPeriod.Checked, chkBox_PrintMonth.Checked, chkBox_NoTitle.Checked);
+            optiondataset.setPrintSettings(out errMsg, out logMsg, chkBox_PrintPageNumber.Checked, chkBox_PrintCompany.Checked, chkBox_AccountingPeriod.Checked, chkBox_PrintMonth.Checked, chkBox_NoTitle.Checked);
             Close();
         }
         /// <summary>

@@ -94,12 +94,12 @@ namespace ElnoZo
             TaxingDistrictData taxingDistrictData;
 
 
-            string resultCount;
+            string logMsg;
             decimal tmpMoney;
-            string pos;
+            string errMsg;
 
             // Version 2.36 '13/09/28 ORMapping使用リファクタリング
-            dataset.companyData.get(out pos, out resultCount, out companyData);
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // 印刷ページ数を算出
             int pageTmp1 = PrintData.data.Count / m_rowCount;
@@ -460,7 +460,7 @@ namespace ElnoZo
                 }
 
                 // 勘定科目印刷
-                dataset.accountTitle.getById(out pos, out resultCount, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
+                dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
 
                 printStr = accountTitleData.name;
                 // The font's Size is used as the box height here, while other cells use GetHeight.
@@ -474,7 +474,7 @@ namespace ElnoZo
                 // 相手先口座がある場合 '《' '》'で囲んで印刷
                 if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].companionTab)
                 {
-                    dataset.tab.getById(out pos, out resultCount, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
                     printStr = printStr + "《" + tabData.name + "》";
                 }
 
@@ -485,7 +485,7 @@ namespace ElnoZo
 
                 // Ⅴ2.11.0 '13/04/15 課税区分を摘要欄へ追加（読替対象の為／課税額を摘要の下に出力）
                 // 課税区分印刷（読替専用）
-                dataset.taxingDistrict.getById(out pos, out resultCount, out taxingDistrictData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTaxingDistrict);
+                dataset.taxingDistrict.getById(out errMsg, out logMsg, out taxingDistrictData, PrintForm.PrintData.data[PrintForm.PrintData.printPos].idTaxingDistrict);
 
                 printStr = taxingDistrictData.name;
 

@@ -79,9 +79,9 @@ namespace ElnoZo {
             int iYear;
             int dt;
 
-            string storeId;
-            string operatorId;
-            dataset.companyData.get(out storeId, out operatorId, out companyData);
+            string errMsg;
+            string logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             int r, m;
             // This is the page count, rounded up. For example, 60 rows give 2 full pages plus 6
@@ -172,7 +172,7 @@ namespace ElnoZo {
                 }
 
                 // 科目
-                dataset.accountTitle.getById(out storeId, out operatorId, out accountTitleData,
+                dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData,
                                              PrintForm.PrintData.data[PrintForm.PrintData.printPos].idAccountTitle);
                 str = accountTitleData.name;
                 width = font.accountTitle.Size;
@@ -186,7 +186,7 @@ namespace ElnoZo {
                 // For an entry linked to another ledger, that ledger's name is appended in 《》
                 // after the memo.
                 if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].companionTab) {
-                    dataset.tab.getById(out storeId, out operatorId, out tabData,
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData,
                                         PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
                     str += "《" + tabData.name + "》";
                 }
@@ -352,9 +352,9 @@ namespace ElnoZo {
             int iPrintTotalPage;
             int dt;
 
-            string storeId;
-            string operatorId;
-            dataset.companyData.get(out storeId, out operatorId, out companyData);
+            string errMsg;
+            string logMsg;
+            dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             int r, m;
             r = PrintForm.PrintData.data.Count / TAB_ROWS_BANK;
@@ -434,7 +434,7 @@ namespace ElnoZo {
                 // 摘用
                 str = PrintForm.PrintData.data[PrintForm.PrintData.printPos].memo;
                 if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].companionTab) {
-                    dataset.tab.getById(out storeId, out operatorId, out tabData,
+                    dataset.tab.getById(out errMsg, out logMsg, out tabData,
                                         PrintForm.PrintData.data[PrintForm.PrintData.printPos].idCompanionTab);
                     str += "《" + tabData.name + "》";
                 }
