@@ -97,7 +97,7 @@ namespace ElnoZo {
                     // The version number comes first, followed by the sections in a fixed order:
                     // company, ledgers, account titles, taxing districts, transactions. Any reader
                     // must use this same order.
-                    writeFile.Write((uint)100); //ファイルバージョン
+                    writeFile.Write(TabCST.TAB_FILE_VERSION); //ファイルバージョン
 
                     this.companyDataMgr.write(out errMsg, out logMsg, writeFile);
 

@@ -150,7 +150,7 @@ namespace ElnoZo {
 
             // This version number is read back and ignored by read, so it does not affect loading.
             // The field order below is the only thing that keeps write and read in step.
-            writeFile.Write((uint)100); //ファイルバージョン
+            writeFile.Write(TabCST.OPTION_FILE_VERSION); //ファイルバージョン
 
             writeFile.Write(this.flgDspBalanceAllLine);
             writeFile.Write(this.flgDspYear);

@@ -21,18 +21,18 @@ namespace ElnoZo
         private bool printAccountTitle_A4_B5(PrintPageEventArgs e, int paperKind)
         {
             //定数
-            int PAGE_ROW = 22;
+            int PAGE_ROW = LINE_NUM_ACCOUNTTITLE_A4;
 
             // B5 fits 18 detail rows and A4 fits 22; this count drives the page count, the ruled
             // lines and how many rows each call consumes.
-            if (paperKind != 0) // B5 の場合
+            if (paperKind != (int)PAPER_KIND.A4) // B5 の場合
             {
-                PAGE_ROW = 18;
+                PAGE_ROW = LINE_NUM_ACCOUNTTITLE_B5;
             }
 
             float pageWidth = 210;	                                // 用紙幅
 
-            if (paperKind != 0) // B5
+            if (paperKind != (int)PAPER_KIND.A4) // B5
             {
                 pageWidth = 182;
             }
@@ -41,8 +41,8 @@ namespace ElnoZo
             float pageLeft = 18;                                    // 表の左端位置
 
             // 中　サイズ(x, y)
-            float indexAreaWidth = paperKind == 0 ? 242 : 202;      // 表領域全体高さ
-            float indexAreaHeight = paperKind == 0 ? 179 : 151;     // 表領域全体幅
+            float indexAreaWidth = paperKind == (int)PAPER_KIND.A4 ? 242 : 202;      // 表領域全体高さ
+            float indexAreaHeight = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;     // 表領域全体幅
 
             // 縦　サイズ(y)
             float labelRowHeight = 10;                              // インデックス１行目高さ
@@ -56,7 +56,7 @@ namespace ElnoZo
             // 横　位置(x)：　座表は左上隅からの相対座標　
             float widthMonValue = 10;                               // 月日列
             float widthPagenoValue = 25;                            // 帳簿，名称
-            float widthSummaryValue = paperKind == 0 ? 104 : 76;    // 摘要，課税区分
+            float widthSummaryValue = paperKind == (int)PAPER_KIND.A4 ? 104 : 76;    // 摘要，課税区分
             float widthDebitValue = 20;                             // 借方列
             float widthCreditValue = 20;                            // 貸方列
 
@@ -519,7 +519,7 @@ namespace ElnoZo
                 dataset.tab.getById(out _, out _, out tabData, PrintData.data[PrintData.printPos].idTab);
 
                 //借方列
-                decimal d = tabData.kind == 4 ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                decimal d = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
 
                 // Zero amounts are left blank. Adding them to the total would change nothing
                 // anyway.
@@ -536,7 +536,7 @@ namespace ElnoZo
                 }
 
                 //貸方列
-                d = tabData.kind == 4 ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                d = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
                 if (d != 0)
                 {
                     PrintData.totalCreditor += d;
@@ -634,8 +634,8 @@ namespace ElnoZo
                     for (int j = 0; j < PAGE_ROW && PrintData.printPos < PrintData.data.Count; j++)
                     {
                         dataset.tab.getById(out _, out _, out TabData tabData, PrintData.data[PrintData.printPos].idTab);
-                        PrintData.totalDebtor += tabData.kind == 4 ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
-                        PrintData.totalCreditor += tabData.kind == 4 ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                        PrintData.totalDebtor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                        PrintData.totalCreditor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
                         PrintData.printPos++;
                     }
 

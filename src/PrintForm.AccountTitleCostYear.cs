@@ -19,7 +19,7 @@ namespace ElnoZo
         private bool printAccountTitle_Cost(PrintPageEventArgs e)
         {
             // 設定
-            const int lineNum = 27;
+            const int lineNum = LINE_NUM_ACCOUNTTITLE_COST;
             const float paperWidth = 187f;
             const float lineInterval = 7f;
             const float topTitleY = 18f;	// 科目行Y座標
@@ -201,7 +201,7 @@ namespace ElnoZo
                 TabData tdata;
                 dataset.tab.getById(out errMsg, out logMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
                 // 借方金額・貸方金額
-                decimal debtor = (tdata.kind == 4) ?
+                decimal debtor = (tdata.kind == (int)TAB_KIND.PAYABLE) ?
                     PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                 // The account kind decides whether the debit or the credit amount is taken. Either
                 // way, it goes into the single running total.
@@ -290,7 +290,7 @@ namespace ElnoZo
                 {
                     TabData tdata;
                     dataset.tab.getById(out errMsg, out logMsg, out tdata, PrintData.data[PrintData.printPos].idTab);
-                    decimal debtor = (tdata.kind == 4) ?
+                    decimal debtor = (tdata.kind == (int)TAB_KIND.PAYABLE) ?
                         PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                     PrintData.totalDebtor += debtor;
 

@@ -36,7 +36,7 @@ namespace ElnoZo
             // from the current selection.
             setPrintPaper();
             switch(printState){
-                case 0://元帳
+                case (int)PRINT_STATE.TAB://元帳
                     dateFrom = getSelectDate(cmBox_StartMonth.SelectedIndex - 1, 1);
                     // Day 31 is used for every month. The value is only compared as a yyyymmdd
                     // integer, so 20240231 still bounds all of February.
@@ -68,16 +68,16 @@ namespace ElnoZo
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            lineNum = 22;
+                            lineNum = LINE_NUM_TAB_A4;
                             break;
                         case 1://B5(B6)
-                            lineNum = 18;
+                            lineNum = LINE_NUM_TAB_B5;
                             break;
                         case 2://B5(A6)
-                            lineNum = 27;
+                            lineNum = LINE_NUM_TAB_CASH;
                             break;
                         case 3://小間4mm
-                            lineNum = 27;
+                            lineNum = LINE_NUM_TAB_BANK;
                             break;
                     }
                     // Ceiling division, for example 45 rows at 22 per page gives 3 pages.
@@ -99,7 +99,7 @@ namespace ElnoZo
                     if (PrintData.printPos >= PrintData.data.Count)
                         return false;
                     break;
-                case 1://集計
+                case (int)PRINT_STATE.ACCOUNTTITLE://集計
                      dateFrom = getSelectDate(cmBox_StartMonth.SelectedIndex - 1, 1);
                     dateTo = getSelectDate(cmBox_EndMonth.SelectedIndex - 1, 31);
 
@@ -114,17 +114,17 @@ namespace ElnoZo
                     switch(cmBox_Paper.SelectedIndex)
                         {
                         case 0://A4(B4)
-                            lineNum = 22;
+                            lineNum = LINE_NUM_ACCOUNTTITLE_A4;
                             PrintData.printPageNum = (PrintData.data.Count / lineNum)
                                                    + (PrintData.data.Count % lineNum == 0 ? 0 : 1);
                             break;
                         case 1://B5(B6)
-                            lineNum = 18;
+                            lineNum = LINE_NUM_ACCOUNTTITLE_B5;
                             PrintData.printPageNum = (PrintData.data.Count / lineNum)
                                                    + (PrintData.data.Count % lineNum == 0 ? 0 : 1);
                             break;
                         case 2://B5(A6)
-                            lineNum = 27;
+                            lineNum = LINE_NUM_ACCOUNTTITLE_COST;
                             // This paper fits one extra row on the first page. For example, 60
                             // rows gives 1 page for the first 28, then 32 rows at 27 per page
                             // gives 2 more, for 3 pages.
@@ -142,14 +142,14 @@ namespace ElnoZo
                         {
                             dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[i].idTab);
                             // For kind 4 tabs the debtor and creditor columns are swapped.
-                            PrintData.totalDebtor += tabData.kind == 4 ? PrintData.data[i].debtor : PrintData.data[i].creditor;
-                            PrintData.totalCreditor += tabData.kind == 4 ? PrintData.data[i].creditor : PrintData.data[i].debtor;
+                            PrintData.totalDebtor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[i].debtor : PrintData.data[i].creditor;
+                            PrintData.totalCreditor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[i].creditor : PrintData.data[i].debtor;
                             PrintData.printPos++;
                         }
                     if (PrintData.printPos >= PrintData.data.Count)
                         return false;
                     break;
-                case 2://年次勘定科目別
+                case (int)PRINT_STATE.YEARACCOUNTTITLE://年次勘定科目別
                     tdList = new List<TransactionData>();
 
                     // 元データ取得
@@ -167,7 +167,7 @@ namespace ElnoZo
                         for (uint i = 0; i < dataset.accountTitle.count; i++)
                         {
                             yalwk = new YearAccountTitleRow();
-                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, 0, i);
+                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, (int)TAB_KIND.CASH, i);
                             if (!yalwk.accountTitle.intendTab)
                             {
                                 wcWk = false;
@@ -176,7 +176,7 @@ namespace ElnoZo
                                     if (tdList[j].idAccountTitle != yalwk.accountTitle.id)
                                         continue;
                                     dataset.tab.getById(out errMsg, out logMsg, out tabData, tdList[j].idTab);
-                                    tmp = tabData.kind == 4 ? tdList[j].debtor : tdList[j].creditor;
+                                    tmp = tabData.kind == (int)TAB_KIND.PAYABLE ? tdList[j].debtor : tdList[j].creditor;
                                     if (tmp != 0)
                                     {
                                         balwk = getMonthIndex(tdList[j].date);
@@ -196,7 +196,7 @@ namespace ElnoZo
                         for (uint i = 0; i < dataset.accountTitle.count; i++)
                         {
                             yalwk = new YearAccountTitleRow();
-                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, 0, i);
+                            dataset.accountTitle.getByOrder(out errMsg, out logMsg, out yalwk.accountTitle, (int)TAB_KIND.CASH, i);
                             if (!yalwk.accountTitle.intendTab)
                             {
                                 wcWk = false;
@@ -205,7 +205,7 @@ namespace ElnoZo
                                     if (tdList[j].idAccountTitle != yalwk.accountTitle.id)
                                         continue;
                                     dataset.tab.getById(out errMsg, out logMsg, out tabData, tdList[j].idTab);
-                                    tmp = tabData.kind == 4 ? tdList[j].creditor : tdList[j].debtor;
+                                    tmp = tabData.kind == (int)TAB_KIND.PAYABLE ? tdList[j].creditor : tdList[j].debtor;
                                     if (tmp != 0)
                                     {
                                         balwk = getMonthIndex(tdList[j].date);
@@ -233,13 +233,13 @@ namespace ElnoZo
                     iwk3 += (iwk2 / lineNum) + (iwk2 % lineNum == 0 ? 0 : 1);
                     PrintData.printPageNum = iwk3;
                     break;
-                case 3://決算
+                case (int)PRINT_STATE.DEBT_CREDIT://決算
                     // 項目毎
                     for (uint i = 0; i < dataset.tab.count; i++)
                     {
                         dataset.tab.getByOrder(out errMsg, out logMsg, out tabData, i);
                         // 外部借入金or預かり金のみ処理する
-                        if (tabData.kind != 3 && tabData.kind != 4)
+                        if (tabData.kind != (int)TAB_KIND.CREDIT_SALES && tabData.kind != (int)TAB_KIND.PAYABLE)
                             continue;
 
                         // 締日が設定されている場合のみ処理する
@@ -321,11 +321,11 @@ namespace ElnoZo
                             // The month total is shifted by payMonth into the pay-date slots. j +
                             // payMonth must stay below 19, so payMonth can be at most 6. Only
                             // debtor amounts are summed, and the sign is flipped for kind 4.
-                            dlwk.totalMonth[j + tabData.payMonth] = CompLib.StrConv.toCommaMoney((tmp * (dlwk.tabData.kind==4 ? -1:1)).ToString());
+                            dlwk.totalMonth[j + tabData.payMonth] = CompLib.StrConv.toCommaMoney((tmp * (dlwk.tabData.kind == (int)TAB_KIND.PAYABLE ? -1:1)).ToString());
                         }
 
                         //debtor_creditor_pay_monthly[]の保存順はkindを考慮する
-                        if (dlwk.tabData.kind == 3)
+                        if (dlwk.tabData.kind == (int)TAB_KIND.CREDIT_SALES)
                         {
                             // テーブル最終行から探索する
                             iwk3 = PrintData.dataDebtCredit.Count - 1;
@@ -333,7 +333,7 @@ namespace ElnoZo
                             // listed, so borrowings stay grouped in tab order.
                             for (; iwk3 >= 0; iwk3--)
                             {
-                                if (PrintData.dataDebtCredit[iwk3].tabData.kind == 3)
+                                if (PrintData.dataDebtCredit[iwk3].tabData.kind == (int)TAB_KIND.CREDIT_SALES)
                                 {
                                     PrintData.dataDebtCredit.Insert(iwk3 + 1, dlwk);
                                     break;
@@ -354,10 +354,10 @@ namespace ElnoZo
                         return false;
 
                     // Four schedules per page, so 9 rows give 3 pages.
-                    PrintData.printPageNum = (PrintData.dataDebtCredit.Count / 4)
-                                           + (PrintData.dataDebtCredit.Count % 4 == 0 ? 0 : 1);
+                    PrintData.printPageNum = (PrintData.dataDebtCredit.Count / LINE_NUM_DEBT_CREDIT_A4)
+                                           + (PrintData.dataDebtCredit.Count % LINE_NUM_DEBT_CREDIT_A4 == 0 ? 0 : 1);
                     break;
-                case 4:
+                case (int)PRINT_STATE.SEARCH:
                     // The search results list itself is printed. The page count and skipped rows
                     // read it directly.
                     PrintData.data = searchData;
@@ -378,8 +378,8 @@ namespace ElnoZo
                     if (radioBtn_PageEven.Checked)//偶数ページのみ
                         for(int i = 0; i < PrintData.data.Count && i < lineNum; i++){
                             dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[i].idTab);
-                            PrintData.totalDebtor += tabData.kind == 4 ? PrintData.data[i].debtor : PrintData.data[i].creditor;
-                            PrintData.totalCreditor += tabData.kind == 4 ? PrintData.data[i].creditor : PrintData.data[i].debtor;
+                            PrintData.totalDebtor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[i].debtor : PrintData.data[i].creditor;
+                            PrintData.totalCreditor += tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[i].creditor : PrintData.data[i].debtor;
                             PrintData.printPos++;
                         }
                     if (PrintData.printPos >= PrintData.data.Count)
@@ -418,13 +418,13 @@ namespace ElnoZo
             // toward negative and positive infinity, so a negative -10.5 floors to -11.
             switch (taxRate.roundingOff)
             {
-                case 2://四捨五入
+                case (int)ROUNDING_OFF.HALF_ADJUST://四捨五入
                     ret = Math.Round(ret, 0, MidpointRounding.AwayFromZero);
                     break;
-                case 0://切り捨て
+                case (int)ROUNDING_OFF.ROUND_DOWN://切り捨て
                     ret = Math.Floor(ret);
                     break;
-                case 1://切り上げ
+                case (int)ROUNDING_OFF.ROUND_UP://切り上げ
                     ret = Math.Ceiling(ret);
                     break;
             }
@@ -438,14 +438,14 @@ namespace ElnoZo
             e.Graphics.TranslateTransform(-1f * printDocument.DefaultPageSettings.HardMarginX / 100f, -1f * printDocument.DefaultPageSettings.HardMarginY / 100f);
             switch (printState)
             {
-                case 0:
+                case (int)PRINT_STATE.TAB:
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            e.HasMorePages = printTab_A4_B5(e, 0);
+                            e.HasMorePages = printTab_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1://B5(B6)
-                            e.HasMorePages = printTab_A4_B5(e, 1);
+                            e.HasMorePages = printTab_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                         case 2://B5(A6)
                             e.HasMorePages = printTab_Cash(e);
@@ -455,34 +455,34 @@ namespace ElnoZo
                             break;
                     }
                     break;
-                case 1:
+                case (int)PRINT_STATE.ACCOUNTTITLE:
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            e.HasMorePages = printAccountTitle_A4_B5(e, 0);
+                            e.HasMorePages = printAccountTitle_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1://B5(B6)
-                            e.HasMorePages = printAccountTitle_A4_B5(e, 1);
+                            e.HasMorePages = printAccountTitle_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                         case 2://B5(A6)
                             e.HasMorePages = printAccountTitle_Cost(e);
                             break;
                     }
                     break;
-                case 2:
+                case (int)PRINT_STATE.YEARACCOUNTTITLE:
                     e.HasMorePages = printYearAccountTitle_A4(e);
                     break;
-                case 3:
+                case (int)PRINT_STATE.DEBT_CREDIT:
                     e.HasMorePages = printDebtCredit_A4(e);
                     break;
-                case 4:
+                case (int)PRINT_STATE.SEARCH:
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4n
-                            e.HasMorePages = printSearch_A4_B5(e, 0);
+                            e.HasMorePages = printSearch_A4_B5(e, (int)PAPER_KIND.A4);
                             break;
                         case 1://B5
-                            e.HasMorePages = printSearch_A4_B5(e, 1);
+                            e.HasMorePages = printSearch_A4_B5(e, (int)PAPER_KIND.B5);
                             break;
                     }
                     break;
@@ -497,7 +497,7 @@ namespace ElnoZo
             printDocument.DefaultPageSettings.Landscape = false;
             switch (getPrintPaperKind())
             {
-                case 0://A4
+                case (int)PAPER_KIND.A4://A4
                     // When several sizes report A4, the last one found is used.
                     foreach (System.Drawing.Printing.PaperSize ps in printDocument.PrinterSettings.PaperSizes)
                     {
@@ -506,11 +506,11 @@ namespace ElnoZo
                             printDocument.DefaultPageSettings.PaperSize = ps;
                         }
                         // The yearly and schedule prints are laid out on landscape A4.
-                        if (printState == 2 || printState == 3)
+                        if (printState == (int)PRINT_STATE.YEARACCOUNTTITLE || printState == (int)PRINT_STATE.DEBT_CREDIT)
                             printDocument.DefaultPageSettings.Landscape = true;
                     }
                     break;
-                case 1://B5
+                case (int)PAPER_KIND.B5://B5
                     foreach (System.Drawing.Printing.PaperSize ps in printDocument.PrinterSettings.PaperSizes)
                     {
                         if (ps.Kind == System.Drawing.Printing.PaperKind.B5)
@@ -519,7 +519,7 @@ namespace ElnoZo
                         }
                     }
                     break;
-                case 2://B5A6(公文用紙)
+                case (int)PAPER_KIND.B5_KOKUYO://B5A6(公文用紙)
                     // PaperSize dimensions are in hundredths of an inch.
                     printDocument.DefaultPageSettings.PaperSize = new PaperSize("KokuyoB5", 736, 1011);
                     printDocument.DefaultPageSettings.PaperSize.RawKind = 256;
@@ -530,55 +530,55 @@ namespace ElnoZo
         int getPrintPaperKind()
         {
             // Unmatched states and paper indexes fall back to A4.
-            int kind = 0;
+            int kind = (int)PAPER_KIND.A4;
             switch (printState)
             {
-                case 0://元帳
+                case (int)PRINT_STATE.TAB://元帳
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            kind = 0;
+                            kind = (int)PAPER_KIND.A4;
                             break;
                         case 1://B5(B6)
-                            kind = 1;
+                            kind = (int)PAPER_KIND.B5;
                             break;
                         case 2://B5(A6)
-                            kind = 2;
+                            kind = (int)PAPER_KIND.B5_KOKUYO;
                             break;
                         // This paper uses the same custom B5 size as B5(A6).
                         case 3://小間4mm
-                            kind = 2;
+                            kind = (int)PAPER_KIND.B5_KOKUYO;
                             break;
                     }
                     break;
-                case 1://集計
+                case (int)PRINT_STATE.ACCOUNTTITLE://集計
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            kind = 0;
+                            kind = (int)PAPER_KIND.A4;
                             break;
                         case 1://B5(B6)
-                            kind = 1;
+                            kind = (int)PAPER_KIND.B5;
                             break;
                         case 2://B5(A6)
-                            kind = 2;
+                            kind = (int)PAPER_KIND.B5_KOKUYO;
                             break;
                     }
                     break;
-                case 2://年次勘定科目別
-                    kind = 0;
+                case (int)PRINT_STATE.YEARACCOUNTTITLE://年次勘定科目別
+                    kind = (int)PAPER_KIND.A4;
                     break;
-                case 3://決算
-                    kind = 0;
+                case (int)PRINT_STATE.DEBT_CREDIT://決算
+                    kind = (int)PAPER_KIND.A4;
                     break;
-                case 4://検索
+                case (int)PRINT_STATE.SEARCH://検索
                     switch (cmBox_Paper.SelectedIndex)
                     {
                         case 0://A4(B4)
-                            kind = 0;
+                            kind = (int)PAPER_KIND.A4;
                             break;
                         case 1://B5(B6)
-                            kind = 1;
+                            kind = (int)PAPER_KIND.B5;
                             break;
                     }
                     break;

@@ -394,7 +394,7 @@ namespace ElnoZo
                 // The amounts are swapped for every book except kind 4 (買掛帳): there the debtor
                 // amount goes in the 借方 column, while in the other books the creditor amount does.
                 // The totals add exactly what is shown in each column.
-                decimal money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                decimal money = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
 
                 // Zero amounts are left blank. Skipping them does not change the totals.
                 if (money != 0)
@@ -407,7 +407,7 @@ namespace ElnoZo
                     e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
                 }
 
-                money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                money = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
 
                 if (money != 0)
                 {
@@ -476,9 +476,9 @@ namespace ElnoZo
                 for (i = 0; i < LINE_NUM_SEARCH && PrintData.printPos < PrintData.data.Count; i++)
                 {
                     dataset.tab.getById(out errMsg, out logMsg, out tabData, PrintData.data[PrintData.printPos].idTab);
-                    decimal money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
+                    decimal money = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].debtor : PrintData.data[PrintData.printPos].creditor;
                     PrintData.totalDebtor += money;
-                    money = tabData.kind == 4 ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
+                    money = tabData.kind == (int)TAB_KIND.PAYABLE ? PrintData.data[PrintData.printPos].creditor : PrintData.data[PrintData.printPos].debtor;
                     PrintData.totalCreditor += money;
                     PrintData.printPos++;
                 }

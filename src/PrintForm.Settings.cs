@@ -36,19 +36,19 @@ namespace ElnoZo {
             InitializeComponent();
             //帳簿の種類選択セットアップ
             //現金出納帳
-            tabKindList.Add(0);
+            tabKindList.Add((int)TAB_KIND.CASH);
             cmBox_TabKind.Items.Add("現金出納帳");
             //小口現金出納帳
-            tabKindList.Add(1);
+            tabKindList.Add((int)TAB_KIND.PETTY_CASH);
             cmBox_TabKind.Items.Add("小口現金出納帳");
             //預金出納帳
-            tabKindList.Add(2);
+            tabKindList.Add((int)TAB_KIND.CREDIT);
             cmBox_TabKind.Items.Add("預金出納帳");
             //売掛帳
-            tabKindList.Add(3);
+            tabKindList.Add((int)TAB_KIND.CREDIT_SALES);
             cmBox_TabKind.Items.Add("売掛帳");
             //買掛帳
-            tabKindList.Add(4);
+            tabKindList.Add((int)TAB_KIND.PAYABLE);
             cmBox_TabKind.Items.Add("買掛帳");
             //セットアップ
             cmBox_TabKind.SelectedIndex = 0;
@@ -59,7 +59,7 @@ namespace ElnoZo {
             for (uint t = 0; t < dataset.accountTitle.count; t++) {
                 // Account titles are read in stored order. The combo index then matches
                 // accountTitleList.
-                dataset.accountTitle.getByOrder(out errMsg, out logMsg, out accountTitle, 0, t);
+                dataset.accountTitle.getByOrder(out errMsg, out logMsg, out accountTitle, (int)TAB_KIND.CASH, t);
                 accountTitleList.Add(accountTitle);
                 cmBox_AccountTitle.Items.Add(accountTitle.name);
             }
@@ -115,7 +115,7 @@ namespace ElnoZo {
             SearchPrintStatus();
             // Search mode uses state 4. CHANGE_STATUS has no case for it, so the search layout set
             // above stays as it is.
-            printState = 4;
+            printState = (int)PRINT_STATE.SEARCH;
         }
         #endregion
 
@@ -474,16 +474,16 @@ namespace ElnoZo {
             // Maps printState to a layout: 0 ledger, 1 account, 2 yearly account, 3 several
             // ledgers per page. Other values leave the layout unchanged.
             switch (printState) {
-                case 0:
+                case (int)PRINT_STATE.TAB:
                     TabPrintStatus();
                     break;
-                case 1:
+                case (int)PRINT_STATE.ACCOUNTTITLE:
                     AccountTitlePrintStatus();
                     break;
-                case 2:
+                case (int)PRINT_STATE.YEARACCOUNTTITLE:
                     YearAccountTitlePrintStatus();
                     break;
-                case 3:
+                case (int)PRINT_STATE.DEBT_CREDIT:
                     PayPrintStatus();
                     break;
                 default: break;
@@ -501,21 +501,21 @@ namespace ElnoZo {
             if (!radioBtn_TabPrint.Checked) {
                 return;
             }
-            printState = 0;
+            printState = (int)PRINT_STATE.TAB;
             CHANGE_STATUS();
         }
         //科目別印刷モードに変更
         private void radioButtonAccountTitle_CheckedChanged(object sender, EventArgs e) {
-            printState = 1;
+            printState = (int)PRINT_STATE.ACCOUNTTITLE;
             CHANGE_STATUS();
         }
         //年度別科目印刷モードに変更
         private void radioButtonYearAccountTitle_CheckedChanged(object sender, EventArgs e) {
-            printState = 2;
+            printState = (int)PRINT_STATE.YEARACCOUNTTITLE;
             CHANGE_STATUS();
         }
         private void radioButtonPay_CheckedChanged(object sender, EventArgs e) {
-            printState = 3;
+            printState = (int)PRINT_STATE.DEBT_CREDIT;
             CHANGE_STATUS();
         }
         /// <summary>
@@ -603,7 +603,7 @@ namespace ElnoZo {
         private void groupBoxPrintFace_SetEnabled() {
             int paperKind = getPrintPaperKind();
             // The print face choice applies only to paper kind 2.
-            if (paperKind == 2) {
+            if (paperKind == (int)PAPER_KIND.B5_KOKUYO) {
                 groupBoxPrintFace.Enabled = true;
             } else {
                 groupBoxPrintFace.Enabled = false;
@@ -616,7 +616,7 @@ namespace ElnoZo {
             int paperKind = getPrintPaperKind();
             // For paper kind 2, only the no-title option can be changed and the other header
             // options are locked. Other kinds get the opposite.
-            if (paperKind == 2) {
+            if (paperKind == (int)PAPER_KIND.B5_KOKUYO) {
                 chkBox_PrintPageNumber.Enabled = false;
                 label_PrintPageNumber.Enabled = false;
                 chkBox_NoTitle.Enabled = true;

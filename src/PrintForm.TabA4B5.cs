@@ -25,14 +25,14 @@ namespace ElnoZo
             // Entry rows per page are 22 on A4 (paperKind 0) and 18 on B5. They must fit the table
             // height below: on A4, 50 + 22 × 10 = 270, which leaves one 6 mm row before the table
             // bottom at 34 + 242 = 276, for the total line.
-            int m_rowCount = paperKind == 0 ? 22 : 18;
-            float m_funcWidth = (paperKind == 0) ? 210 : 182;                    // 切り取り線要因による用紙幅
+            int m_rowCount = paperKind == (int)PAPER_KIND.A4 ? LINE_NUM_TAB_A4 : LINE_NUM_TAB_B5;
+            float m_funcWidth = (paperKind == (int)PAPER_KIND.A4) ? 210 : 182;                    // 切り取り線要因による用紙幅
             float m_date = 10;
             float m_top = 23;
             float m_line = 34;
             float m_left = 18;
-            float m_right = (paperKind == 0) ? 242 : 202;                       // 表の高さ
-            float m_width = (paperKind == 0) ? 179 : 151;
+            float m_right = (paperKind == (int)PAPER_KIND.A4) ? 242 : 202;                       // 表の高さ
+            float m_width = (paperKind == (int)PAPER_KIND.A4) ? 179 : 151;
             float m_line1 = 10;
             float m_line2 = 6;      // Ⅴ2.20.0 '13/09/25 （摘要行Y軸調整）
             // The header row ends at 44 mm and the carry-over row at 50 mm (m_line4). Entry rows
@@ -41,7 +41,7 @@ namespace ElnoZo
             float m_line4 = m_line3 + m_line2;
             float m_pagen = 10;                                                 // Ⅴ2.20.0 '13/09/25 （月日欄印刷開始位置Y軸調整）
             float m_accountTitle = 25;
-            float m_memo = (paperKind == 0) ? 77 : 49;
+            float m_memo = (paperKind == (int)PAPER_KIND.A4) ? 77 : 49;
             float m_incomePrice = 20;
             float m_paymentPrice = 20;
             float m_balance = 27;

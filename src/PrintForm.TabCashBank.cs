@@ -17,7 +17,7 @@ namespace ElnoZo {
         /// totals, so pages must be drawn in order from the first.
         /// </summary>
         private bool printTab_Cash(System.Drawing.Printing.PrintPageEventArgs e) {
-            const int TAB_ROWS_CASH = 27;
+            const int TAB_ROWS_CASH = LINE_NUM_TAB_CASH;
             const float WIDTH_PAGE = 187.0f;
             const float Y_MARGIN = 7.0f;
             const float Y_TITLE = 18.0f;
@@ -298,7 +298,7 @@ namespace ElnoZo {
             // Draws one bank ledger page. The paging, cursor, totals and odd/even skipping rules
             // are the same as in printTab_Cash. There is no account title column, and the column
             // positions differ.
-            const int TAB_ROWS_BANK = 27;
+            const int TAB_ROWS_BANK = LINE_NUM_TAB_BANK;
             const float WIDTH_PAGE = 187.0f;
             const float Y_MARGIN = 7.0f;
             const float Y_TITLE = 18.0f;

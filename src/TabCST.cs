@@ -16,9 +16,9 @@ namespace ElnoZo
         /// <summary>
         /// The three data file versions are kept separately so each file kind can move on its own.
         /// </summary>
-        public const uint TAB_FILE_VIRSION = 100;
-        public const uint DEFAULT_FILE_VIRSION = 100;
-        public const uint OPTION_FILE_VIRSION = 100;
+        public const uint TAB_FILE_VERSION = 100;
+        public const uint DEFAULT_FILE_VERSION = 100;
+        public const uint OPTION_FILE_VERSION = 100;
 
         /// <summary>
         /// These paths begin with a separator, so Path.Combine with a base folder on the left would

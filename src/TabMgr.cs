@@ -285,7 +285,7 @@ namespace ElnoZo {
 			data = new TabData();
 
 			for ( int i = 0; i < count; i++ ) {
-				if ( listData[i].kind == 0 ) {
+				if ( listData[i].kind == (int)TAB_KIND.CASH ) {
 					data = listData[i];
 					return 0;
 				}
