@@ -383,7 +383,7 @@ namespace ElnoZo {
       penDot.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
       float yoko = 2;
 
-      balanceSheetPie.drawChart((float)pictureBox_BalanceSheet.Size.Width, (float)pictureBox_BalanceSheet.Size.Height,
+      balanceSheetPie.drawChart(pictureBox_BalanceSheet.Size.Width, pictureBox_BalanceSheet.Size.Height,
         yoko, fontBS, ValueFont, penMuki, penDot, e.Graphics);
 
       label_NoData_BalanceSheet.Visible = false;

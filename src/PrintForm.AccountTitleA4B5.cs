@@ -79,7 +79,7 @@ namespace ElnoZo
                         - labelWidth;
 
             // ペン
-            Pen thinPen = new Pen(Color.Black, (float)0.15);
+            Pen thinPen = new Pen(Color.Black, 0.15f);
 
             string str;
 
@@ -252,7 +252,7 @@ namespace ElnoZo
             e.Graphics.DrawString(str, fs.col, fontColor, l, stringFormat);
 
             //勘定科目名
-            str = (string)accountTitleList[cmBox_AccountTitle.SelectedIndex].name;
+            str = accountTitleList[cmBox_AccountTitle.SelectedIndex].name;
             fontHeight = fs.title.GetHeight(e.Graphics);
             l = new RectangleF(0,
                             accountTitleHeight - fontHeight,
@@ -449,7 +449,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(str, fs.accountTitleTabKind, fontColor, l, stringFormat);
 
                 //帳簿名称
-                str = (string)tabData.name;
+                str = tabData.name;
                 fontHeight = fs.accountTitleTabName.GetHeight(e.Graphics);
                 l = new RectangleF(posTitle,
                                 labelEnd + detailRowHeight * (i + 1) - fontHeight - moji_Y,
@@ -458,7 +458,7 @@ namespace ElnoZo
                 e.Graphics.DrawString(str, fs.accountTitleTabName, fontColor, l, stringFormat);
 
                 //摘要
-                str = (string)PrintData.data[PrintData.printPos].memo;
+                str = PrintData.data[PrintData.printPos].memo;
                 // For a transfer, the companion book's name is appended in 《》. This call
                 // overwrites tabData, which is why the book is fetched again before the amounts
                 // are read.
@@ -476,7 +476,7 @@ namespace ElnoZo
 
                 //課税区分
                 dataset.taxingDistrict.getById(out _, out _, out TaxingDistrictData taxingDistrictData, PrintData.data[PrintData.printPos].idTaxingDistrict);
-                str = (string)taxingDistrictData.name;
+                str = taxingDistrictData.name;
                 // A zero rate prints only the tax class name. Otherwise the rate and the rounding
                 // method are added to it.
                 if (taxingDistrictData.rate != 0)
@@ -505,7 +505,7 @@ namespace ElnoZo
                 // 自由項目
                 if (cd.useFreeItem)
                 {
-                    str = (string)PrintData.data[PrintData.printPos].freeMemo;
+                    str = PrintData.data[PrintData.printPos].freeMemo;
 
                     fontHeight = fs.freeMemo.GetHeight(e.Graphics);
                     l = new RectangleF(posSummary,
@@ -612,7 +612,7 @@ namespace ElnoZo
             e.Graphics.DrawString(str, fs.money, fontColor, l, stringFormat);
 
             // 体験版文言
-            Font f = new Font("ＭＳ ゴシック", (float)30, GraphicsUnit.Millimeter);
+            Font f = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
             fontHeight = f.GetHeight(e.Graphics);
             l = new RectangleF(pageLeft,
                             (pageTop + indexAreaWidth) / 2 - fontHeight,

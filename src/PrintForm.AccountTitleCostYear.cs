@@ -70,9 +70,9 @@ namespace ElnoZo
 
             // 印刷位置調整分さらに移動させる
             e.Graphics.TranslateTransform(
-                (float)Int32.Parse(label_AdjustX.Text)
+                Int32.Parse(label_AdjustX.Text)
                 + (radioBtn_LeftHole.Checked ? topLineY : 0)
-                , (float)Int32.Parse(label_AdjustY.Text)
+                , Int32.Parse(label_AdjustY.Text)
                 );
 
             // データ取得処理------------------------------------------
@@ -374,7 +374,7 @@ namespace ElnoZo
             }
 
             // 印刷位置調整分さらに移動させる
-            e.Graphics.TranslateTransform((float)Int32.Parse(label_AdjustX.Text), (float)Int32.Parse(label_AdjustY.Text));
+            e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text));
 
             // データ取得処理------------------------------------------
             // 会社データ取得

@@ -67,7 +67,7 @@ namespace ElnoZo
 			//-------------------------------------
 			//全体のページ数
 			//-------------------------------------
-			int iPageCount = (int)(PrintData.dataDebtCredit.Count / search_size);
+			int iPageCount = PrintData.dataDebtCredit.Count / search_size;
 			// Ceiling division: 9 accounts give 9/4 = 2 plus 1 for the remainder, so 3 pages; 8
 			// accounts give exactly 2. With no accounts the count is 0.
 			if (PrintData.dataDebtCredit.Count % search_size == 0)

@@ -76,8 +76,8 @@ namespace ElnoZo
             // PrintableArea comes in hundredths of an inch. Converting it to tenths of a
             // millimetre and dividing by -10 shifts the origin by the printer's hard margin, so
             // the millimetre coordinates below are measured from the paper edge.
-            e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10),
-                (float)(PrinterUnitConvert.Convert((double)printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10));
+            e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10),
+                (float)(PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10));
 
             // The user's offset is added in whole millimetres on top of the margin shift. A label
             // text that is not an integer throws FormatException here.
@@ -191,7 +191,7 @@ namespace ElnoZo
             /* 画面名 */
             s = "絞込み結果";
             height = pfs.title.GetHeight(e.Graphics);
-            rect = new RectangleF((float)0, titley - height, paperWidth, height);
+            rect = new RectangleF(0, titley - height, paperWidth, height);
             stf.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(s, pfs.title, sb, rect, stf);
 

@@ -81,7 +81,7 @@ namespace ElnoZo
             // every millimetre coordinate below is measured from the paper edge. PrintableArea is
             // in hundredths of an inch, so it is converted to tenths of a millimetre, divided by
             // 10 for millimetres, and negated.
-            e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d), (float)(PrinterUnitConvert.Convert((double)this.printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d));   // 印刷範囲の左上端を原点とする
+            e.Graphics.TranslateTransform((float)(PrinterUnitConvert.Convert(this.printDocument.DefaultPageSettings.PrintableArea.Left, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d), (float)(PrinterUnitConvert.Convert(this.printDocument.DefaultPageSettings.PrintableArea.Top, PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10d));   // 印刷範囲の左上端を原点とする
             // Apply the user's position offset in millimetres on top of the paper origin.
             // Int32.Parse throws if either label does not hold a whole number.
             e.Graphics.TranslateTransform(Int32.Parse(label_AdjustX.Text), Int32.Parse(label_AdjustY.Text));                                                                                                                         // Ⅴ2.7.1 '13/01/24
@@ -491,7 +491,7 @@ namespace ElnoZo
 
                 // A zero rate prints only the category name, with no percentage and no rounding
                 // rule.
-                if (taxingDistrictData.rate != (decimal)0.0M)
+                if (taxingDistrictData.rate != 0.0M)
                 {
                     printStr = printStr + taxingDistrictData.rate.ToString() + "%";
 
@@ -534,7 +534,7 @@ namespace ElnoZo
                 }
 
                 // 金額印刷         // Ⅴ2.9.0
-                if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor != (decimal)0.0M)
+                if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor != 0.0M)
                 {
                     // 借方金額（収入金額）
                     PrintForm.PrintData.balance += PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor;
@@ -549,7 +549,7 @@ namespace ElnoZo
                     e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
                 }
 
-                if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor != (decimal)0.0M)
+                if (PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor != 0.0M)
                 {
                     // 貸方金額（支払金額）
                     PrintForm.PrintData.balance -= PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;

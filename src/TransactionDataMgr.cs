@@ -281,7 +281,7 @@ namespace ElnoZo
             {
                 listData.RemoveAt(oldPos);
 
-                for (dummy = (int)(listData.Count - 1); dummy >= 0; dummy--)
+                for (dummy = listData.Count - 1; dummy >= 0; dummy--)
                 {
                     if (newData.date >= listData[dummy].date)
                     {
@@ -354,7 +354,7 @@ namespace ElnoZo
                 {
                     listData.RemoveAt(companionPos);
 
-                    for (dummy = (int)(listData.Count - 1); dummy >= 0; dummy--)
+                    for (dummy = listData.Count - 1; dummy >= 0; dummy--)
                     {
                         if (a.date >= listData[dummy].date)
                         {

@@ -28,34 +28,34 @@ namespace CompLib
         {
             data_assets = chartData_assets;
             data_payable = chartData_payable;
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(0))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(153))), (((byte)(204)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(204))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(153))), (((byte)(255))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(51))), (((byte)(153))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(139))), (((byte)(139)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(102))), (((byte)(102))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(102))), (((byte)(153))), (((byte)(153)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(30))), (((byte)(144))), (((byte)(255)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(65))), (((byte)(105))), (((byte)(225)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(128))), (((byte)(0)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(128))), (((byte)(128))), (((byte)(0)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(0))), (((byte)(102))), (((byte)(0)))));
-            colorTable_assets.Add(Color.FromArgb((((byte)(204))), (((byte)(204))), (((byte)(51)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(153))), (((byte)(0)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(230))), (((byte)(197))), (((byte)(147)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(184))), (((byte)(134))), (((byte)(11)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(153))), (((byte)(51))), (((byte)(0)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(198))), (((byte)(104))), (((byte)(43)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(0))), (((byte)(153)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(210))), (((byte)(180))), (((byte)(140)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(127))), (((byte)(80)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(255))), (((byte)(0)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(182))), (((byte)(193)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(204))), (((byte)(51))), (((byte)(51)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(216))), (((byte)(191))), (((byte)(216)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(188))), (((byte)(143))), (((byte)(143)))));
-            colorTable_payable.Add(Color.FromArgb((((byte)(255))), (((byte)(255))), (((byte)(204)))));
+            colorTable_assets.Add(Color.FromArgb(0, 0, 255));
+            colorTable_assets.Add(Color.FromArgb(0, 153, 204));
+            colorTable_assets.Add(Color.FromArgb(0, 204, 255));
+            colorTable_assets.Add(Color.FromArgb(153, 255, 255));
+            colorTable_assets.Add(Color.FromArgb(51, 153, 255));
+            colorTable_assets.Add(Color.FromArgb(0, 139, 139));
+            colorTable_assets.Add(Color.FromArgb(102, 102, 255));
+            colorTable_assets.Add(Color.FromArgb(102, 153, 153));
+            colorTable_assets.Add(Color.FromArgb(30, 144, 255));
+            colorTable_assets.Add(Color.FromArgb(65, 105, 225));
+            colorTable_assets.Add(Color.FromArgb(0, 128, 0));
+            colorTable_assets.Add(Color.FromArgb(128, 128, 0));
+            colorTable_assets.Add(Color.FromArgb(0, 102, 0));
+            colorTable_assets.Add(Color.FromArgb(204, 204, 51));
+            colorTable_payable.Add(Color.FromArgb(255, 153, 0));
+            colorTable_payable.Add(Color.FromArgb(230, 197, 147));
+            colorTable_payable.Add(Color.FromArgb(184, 134, 11));
+            colorTable_payable.Add(Color.FromArgb(153, 51, 0));
+            colorTable_payable.Add(Color.FromArgb(198, 104, 43));
+            colorTable_payable.Add(Color.FromArgb(255, 0, 153));
+            colorTable_payable.Add(Color.FromArgb(210, 180, 140));
+            colorTable_payable.Add(Color.FromArgb(255, 127, 80));
+            colorTable_payable.Add(Color.FromArgb(255, 255, 0));
+            colorTable_payable.Add(Color.FromArgb(255, 182, 193));
+            colorTable_payable.Add(Color.FromArgb(204, 51, 51));
+            colorTable_payable.Add(Color.FromArgb(216, 191, 216));
+            colorTable_payable.Add(Color.FromArgb(188, 143, 143));
+            colorTable_payable.Add(Color.FromArgb(255, 255, 204));
         }
         /// <summary>
         /// 貸借対照表表を描く
@@ -127,9 +127,9 @@ namespace CompLib
             for (int i = 0; i < data_payable.Count; i++)
             {
                 pos += (float)Math.Abs(data_payable[i].num);
-                graphics.FillRectangle(new SolidBrush(colorTable_payable[i % colorTable_assets.Count]), width / 27.3f * 13.2f, height / 16f * 13 - (float)pos * cellHeight,
+                graphics.FillRectangle(new SolidBrush(colorTable_payable[i % colorTable_assets.Count]), width / 27.3f * 13.2f, height / 16f * 13 - pos * cellHeight,
                     width / 27.3f * 15.8f - width / 27.3f * 13.2f, (float)Math.Abs(data_payable[i].num) * cellHeight);
-                graphics.DrawRectangle(pen, width / 27.3f * 13.2f, height / 16f * 13 - (float)pos * cellHeight,
+                graphics.DrawRectangle(pen, width / 27.3f * 13.2f, height / 16f * 13 - pos * cellHeight,
                     width / 27.3f * 15.8f - width / 27.3f * 13.2f, (float)Math.Abs(data_payable[i].num) * cellHeight);
             }
             if (max != payable)
