@@ -179,8 +179,8 @@ namespace ElnoZo {
 			bool useCash,
 			bool usePettyCash,
 			bool useCredit,
-			bool CreditSales,
-			bool Payable,
+			bool useCreditSales,
+			bool usePayable,
 			int dispBPArea
 		) {
 
@@ -188,15 +188,15 @@ namespace ElnoZo {
 			logMsg = "";
 
 			// dispBPArea 峭窃
-			int padispBPArea;
+			int payableDispBPArea;
 			if ( dispBPArea == 2 ) {
-				padispBPArea = 2;
+				payableDispBPArea = 2;
 			}
 			else if ( dispBPArea == 0 ) {
-				padispBPArea = 1;
+				payableDispBPArea = 1;
 			}
 			else {
-				padispBPArea = 0;
+				payableDispBPArea = 0;
 			}
 
 			AccountTitleData data =  new AccountTitleData();
@@ -216,11 +216,11 @@ namespace ElnoZo {
 			data.CfgCredit.use   = useCredit;
 			data.CfgCredit.dispBPArea  = dispBPArea;
 			data.CfgCreditSales.order = count;
-			data.CfgCreditSales.use   = CreditSales;
+			data.CfgCreditSales.use   = useCreditSales;
 			data.CfgCreditSales.dispBPArea  = dispBPArea;
 			data.CfgPayable.order = count;
-			data.CfgPayable.use   = Payable;
-			data.CfgPayable.dispBPArea  = padispBPArea;
+			data.CfgPayable.use   = usePayable;
+			data.CfgPayable.dispBPArea  = payableDispBPArea;
 
 			data.id = idCount;
 			idCount++;
@@ -286,8 +286,8 @@ namespace ElnoZo {
 			bool useCash,
 			bool usePettyCash,
 			bool useCredit,
-			bool CreditSales,
-			bool Payable,
+			bool useCreditSales,
+			bool usePayable,
 			int dispBPArea
 		) {
 
@@ -295,15 +295,15 @@ namespace ElnoZo {
 			logMsg = "";
 
 			// dispBPArea 峭窃
-			int padispBPArea;
+			int payableDispBPArea;
 			if ( dispBPArea == 2 ) {
-				padispBPArea = 2;
+				payableDispBPArea = 2;
 			}
 			else if ( dispBPArea == 0 ) {
-				padispBPArea = 1;
+				payableDispBPArea = 1;
 			}
 			else {
-				padispBPArea = 0;
+				payableDispBPArea = 0;
 			}
 
 			AccountTitleData data =  new AccountTitleData();
@@ -324,10 +324,10 @@ namespace ElnoZo {
 			data.CfgPettyCash.dispBPArea  = dispBPArea;
 			data.CfgCredit.use = useCredit;
 			data.CfgCredit.dispBPArea  = dispBPArea;
-			data.CfgCreditSales.use = CreditSales;
+			data.CfgCreditSales.use = useCreditSales;
 			data.CfgCreditSales.dispBPArea  = dispBPArea;
-			data.CfgPayable.use = Payable;
-			data.CfgPayable.dispBPArea  = padispBPArea;
+			data.CfgPayable.use = usePayable;
+			data.CfgPayable.dispBPArea  = payableDispBPArea;
 
 
 			listData[pos] = data;
@@ -510,7 +510,7 @@ namespace ElnoZo {
 			int pos1;
 			int pos2;
 			int ret;
-			uint wordOrder;
+			uint workOrder;
 			AccountTitleData targetData1 = new AccountTitleData();
 			AccountTitleData targetData2 = new AccountTitleData();
 
@@ -528,33 +528,33 @@ namespace ElnoZo {
 
 			switch ( tabKind ) {
 			case 0: {
-				wordOrder = listData[pos2].CfgCash.order;
+				workOrder = listData[pos2].CfgCash.order;
 				targetData2.CfgCash.order = listData[pos1].CfgCash.order;
-				targetData1.CfgCash.order = wordOrder;
+				targetData1.CfgCash.order = workOrder;
 				break;
 			}
 			case 1: {
-				wordOrder = listData[pos2].CfgPettyCash.order;
+				workOrder = listData[pos2].CfgPettyCash.order;
 				targetData2.CfgPettyCash.order = listData[pos1].CfgPettyCash.order;
-				targetData1.CfgPettyCash.order = wordOrder;
+				targetData1.CfgPettyCash.order = workOrder;
 				break;
 			}
 			case 2: {
-				wordOrder = listData[pos2].CfgCredit.order;
+				workOrder = listData[pos2].CfgCredit.order;
 				targetData2.CfgCredit.order = listData[pos1].CfgCredit.order;
-				targetData1.CfgCredit.order = wordOrder;
+				targetData1.CfgCredit.order = workOrder;
 				break;
 			}
 			case 3: {
-				wordOrder = listData[pos2].CfgCreditSales.order;
+				workOrder = listData[pos2].CfgCreditSales.order;
 				targetData2.CfgCreditSales.order = listData[pos1].CfgCreditSales.order;
-				targetData1.CfgCreditSales.order = wordOrder;
+				targetData1.CfgCreditSales.order = workOrder;
 				break;
 			}
 			case 4: {
-				wordOrder = listData[pos2].CfgPayable.order;
+				workOrder = listData[pos2].CfgPayable.order;
 				targetData2.CfgPayable.order = listData[pos1].CfgPayable.order;
-				targetData1.CfgPayable.order = wordOrder;
+				targetData1.CfgPayable.order = workOrder;
 				break;
 			}
 			default: { break; }

@@ -374,17 +374,17 @@ namespace ElnoZo {
 
       #endregion
 
-      BalanceSheet balanceSheetPie = new BalanceSheet(dataBalanceSheet_assets, dataBalanceSheet_payable);
+      BalanceSheet balanceSheet = new BalanceSheet(dataBalanceSheet_assets, dataBalanceSheet_payable);
 
       Font fontBS = new Font("MS UI Gothic", 10.5F);
-      Pen penMuki = new Pen(Color.Black, 1);
+      Pen pen = new Pen(Color.Black, 1);
       Pen penDot = new Pen(Color.Black, 1);
-      Font ValueFont = new Font("MS UI Gothic", 12, FontStyle.Bold);
+      Font fontSubTitle = new Font("MS UI Gothic", 12, FontStyle.Bold);
       penDot.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-      float yoko = 2;
+      float wLine = 2;
 
-      balanceSheetPie.drawChart(pictureBox_BalanceSheet.Size.Width, pictureBox_BalanceSheet.Size.Height,
-        yoko, fontBS, ValueFont, penMuki, penDot, e.Graphics);
+      balanceSheet.drawChart(pictureBox_BalanceSheet.Size.Width, pictureBox_BalanceSheet.Size.Height,
+        wLine, fontBS, fontSubTitle, pen, penDot, e.Graphics);
 
       label_NoData_BalanceSheet.Visible = false;
       btn_print_BalanceSheet.Enabled = true;
@@ -455,15 +455,15 @@ namespace ElnoZo {
 
       #endregion
 
-      BalanceSheet pie = new BalanceSheet(dataBalanceSheet_assets, dataBalanceSheet_payable);
+      BalanceSheet balanceSheet = new BalanceSheet(dataBalanceSheet_assets, dataBalanceSheet_payable);
 
       Font fontBS = new Font("MS UI Gothic", 12);
-      Pen penMuki = new Pen(Color.Black, 0.2f);
+      Pen pen = new Pen(Color.Black, 0.2f);
       Pen penDot = new Pen(Color.Black, 0.2f);
-      Font ValueFont = new Font("MS UI Gothic", 16, FontStyle.Bold);
+      Font fontSubTitle = new Font("MS UI Gothic", 16, FontStyle.Bold);
       penDot.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-      float yoko = 0.5f;
-      pie.drawChart(297, 210, yoko, fontBS, ValueFont, penMuki, penDot, e.Graphics);
+      float wLine = 0.5f;
+      balanceSheet.drawChart(297, 210, wLine, fontBS, fontSubTitle, pen, penDot, e.Graphics);
 
       label_NoData_BalanceSheet.Visible = false;
       btn_print_BalanceSheet.Enabled = true;

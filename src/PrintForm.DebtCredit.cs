@@ -17,7 +17,7 @@ namespace ElnoZo
 			//------------------------------------------------
 			//1ページ毎に表示する数
 			//------------------------------------------------
-			int search_size = LINE_NUM_DEBT_CREDIT_A4;
+			int page_size = LINE_NUM_DEBT_CREDIT_A4;
 
 			//-------------------------------------
 			//表の高さ
@@ -67,10 +67,10 @@ namespace ElnoZo
 			//-------------------------------------
 			//全体のページ数
 			//-------------------------------------
-			int iPageCount = PrintData.dataDebtCredit.Count / search_size;
+			int iPageCount = PrintData.dataDebtCredit.Count / page_size;
 			// Ceiling division: 9 accounts give 9/4 = 2 plus 1 for the remainder, so 3 pages; 8
 			// accounts give exactly 2. With no accounts the count is 0.
-			if (PrintData.dataDebtCredit.Count % search_size == 0)
+			if (PrintData.dataDebtCredit.Count % page_size == 0)
 			{
 				int iPageCount1 = 0;
 				iPageCount = iPageCount + iPageCount1;
@@ -84,7 +84,7 @@ namespace ElnoZo
 			//-------------------------------------
 			//現在のページ数     
 			//-------------------------------------
-			int pageNum = (PrintData.printPos / search_size) + 1;
+			int pageNum = (PrintData.printPos / page_size) + 1;
 			
 
 
@@ -97,7 +97,7 @@ namespace ElnoZo
 				rectangle1 = new RectangleF(
 				8.0f+10.0f,					// x
 				15.0f, 							// y
-				(65.0f-5.0f) * search_size+ 5.0f*(search_size-1),	// 幅
+				(65.0f-5.0f) * page_size+ 5.0f*(page_size-1),	// 幅
 				y1);				// 高さ
 				stringFormat1.Alignment = System.Drawing.StringAlignment.Near;
 				e.Graphics.DrawString(
@@ -115,7 +115,7 @@ namespace ElnoZo
 				rectangle1 = new RectangleF(
 				8.0f+10.0f,					// x
 				15.0f, 							// y
-				(65.0f-5.0f) * search_size+ 5.0f*(search_size-1),	// 幅
+				(65.0f-5.0f) * page_size+ 5.0f*(page_size-1),	// 幅
 				y1);				// 高さ
 				stringFormat1.Alignment = System.Drawing.StringAlignment.Far;
 				e.Graphics.DrawString(
@@ -129,7 +129,7 @@ namespace ElnoZo
 			//Loop table per the size
 			//---------------------------------
 
-			for (int i = 0; i < search_size && PrintData.printPos < PrintData.dataDebtCredit.Count; i++)
+			for (int i = 0; i < page_size && PrintData.printPos < PrintData.dataDebtCredit.Count; i++)
 			{
 				//---------------------------------------------------------
 				//関数 表の枠線を描く

@@ -265,10 +265,10 @@ namespace ElnoZo {
 				return 3;
 			}
 
-			TabData wordData = new TabData();
-			wordData = listData[pos2];
+			TabData workData = new TabData();
+			workData = listData[pos2];
 			listData[pos2] = listData[pos1];
-			listData[pos1] = wordData;
+			listData[pos1] = workData;
 
 			Change = true;
 			return 0;

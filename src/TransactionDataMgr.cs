@@ -274,22 +274,22 @@ namespace ElnoZo
             listData[oldPos] = newData;
 
             // 日付が変更されていれば取引データを削除して正しい位置に挿入する
-            int dummy;
+            int i;
             // On a date change the record is pulled out and re-placed after the last record with
             // date <= the new one, using the same rule as add().
             if (oldData.date != newData.date)
             {
                 listData.RemoveAt(oldPos);
 
-                for (dummy = listData.Count - 1; dummy >= 0; dummy--)
+                for (i = listData.Count - 1; i >= 0; i--)
                 {
-                    if (newData.date >= listData[dummy].date)
+                    if (newData.date >= listData[i].date)
                     {
-                        oldPos = dummy + 1;
+                        oldPos = i + 1;
                         break;
                     }
                 }
-                if (dummy == -1)
+                if (i == -1)
                 {
                     oldPos = 0;
                 }
@@ -354,15 +354,15 @@ namespace ElnoZo
                 {
                     listData.RemoveAt(companionPos);
 
-                    for (dummy = listData.Count - 1; dummy >= 0; dummy--)
+                    for (i = listData.Count - 1; i >= 0; i--)
                     {
-                        if (a.date >= listData[dummy].date)
+                        if (a.date >= listData[i].date)
                         {
-                            companionPos = dummy + 1;
+                            companionPos = i + 1;
                             break;
                         }
                     }
-                    if (dummy == -1)
+                    if (i == -1)
                     {
                         companionPos = 0;
                     }
