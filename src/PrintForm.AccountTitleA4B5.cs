@@ -131,14 +131,10 @@ namespace ElnoZo
             dataset.companyData.get(out _, out _, out cd);
 
             //ページ数計算
-            int wPageCount = 0;
             // The page total is a ceiling division. For example, 45 rows with 22 per page gives 2
             // full pages plus 1 partial page, so 3 pages. With no data at all, pageAll is 0.
-            wPageCount = PrintData.data.Count / PAGE_ROW;
-
-            int wWorkCount = PrintData.data.Count % PAGE_ROW;
-            int wWorks = wWorkCount == 0 ? 0 : 1;
-            int pageAll = wPageCount + wWorks;              // ページ総数
+            int pageAll = PrintData.data.Count / PAGE_ROW
+                        + (PrintData.data.Count % PAGE_ROW == 0 ? 0 : 1);              // ページ総数
             // printPos is the index of the next row to print, so 22 rows already printed means
             // page 2. This must be read before the detail loop advances printPos.
             int pageCurrent = PrintData.printPos / PAGE_ROW + 1;      // 現在ページ

@@ -23,7 +23,7 @@ namespace ElnoZo
             const float paperWidth = 187f;
             const float lineInterval = 7f;
             const float topTitleY = 18f;	// 科目行Y座標
-            const float topLineY = 10f;		// 左穴あけ時のＸ移動量
+            const float leftHoleX = 10f;		// 左穴あけ時のＸ移動量
             const float totalLineY = 37f;		// 繰越行Y座標
             const float dataTopY = 44f;		// 明細行Y座標
 
@@ -60,7 +60,7 @@ namespace ElnoZo
                 // millimetre and dividing by -10 shifts the origin back by the printer's hard
                 // margin in mm, so the coordinates below count from the paper edge. The user
                 // offsets that follow are parsed as whole millimetres, and the left-hole option
-                // adds topLineY (10 mm) to X.
+                // adds leftHoleX (10 mm) to X.
                 e.Graphics.TranslateTransform(
                 (float)(PrinterUnitConvert.Convert(printDocument.DefaultPageSettings.PrintableArea.Left
                     , PrinterUnit.Display, PrinterUnit.TenthsOfAMillimeter) / -10),
@@ -71,7 +71,7 @@ namespace ElnoZo
             // 印刷位置調整分さらに移動させる
             e.Graphics.TranslateTransform(
                 Int32.Parse(label_AdjustX.Text)
-                + (radioBtn_LeftHole.Checked ? topLineY : 0)
+                + (radioBtn_LeftHole.Checked ? leftHoleX : 0)
                 , Int32.Parse(label_AdjustY.Text)
                 );
 

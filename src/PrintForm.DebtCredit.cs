@@ -70,15 +70,9 @@ namespace ElnoZo
 			int iPageCount = PrintData.dataDebtCredit.Count / page_size;
 			// Ceiling division: 9 accounts give 9/4 = 2 plus 1 for the remainder, so 3 pages; 8
 			// accounts give exactly 2. With no accounts the count is 0.
-			if (PrintData.dataDebtCredit.Count % page_size == 0)
+			if (PrintData.dataDebtCredit.Count % page_size != 0)
 			{
-				int iPageCount1 = 0;
-				iPageCount = iPageCount + iPageCount1;
-			} 
-			else
-			{
-				int iPageCount1 = 1;
-				iPageCount = iPageCount + iPageCount1;
+				iPageCount = iPageCount + 1;
 			}
 
 			//-------------------------------------

@@ -102,17 +102,8 @@ namespace ElnoZo
             dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // 印刷ページ数を算出
-            int pageTmp1 = PrintData.data.Count / m_rowCount;
-            int pageTmp2;
-            if (PrintData.data.Count % m_rowCount == 0)
-            {
-                pageTmp2 = 0;
-            }
-            else
-            {
-                pageTmp2 = 1;
-            }
-            pageAll = pageTmp1 + pageTmp2;
+            pageAll = PrintData.data.Count / m_rowCount
+                    + (PrintData.data.Count % m_rowCount == 0 ? 0 : 1);
             // The current page is derived from the shared read position, so printPos must sit at
             // the first entry of a page when this method is entered. For example, printPos 44 at
             // 22 rows gives page 3.
