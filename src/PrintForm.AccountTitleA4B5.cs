@@ -41,21 +41,21 @@ namespace ElnoZo
             float pageLeft = 18;                                    // 表の左端位置
 
             // 中　サイズ(x, y)
-            float indexAreaWidth = paperKind == (int)PAPER_KIND.A4 ? 242 : 202;      // 表領域全体高さ
-            float indexAreaHeight = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;     // 表領域全体幅
+            float indexAreaHeight = paperKind == (int)PAPER_KIND.A4 ? 242 : 202;      // 表領域全体高さ
+            float indexAreaWidth = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;     // 表領域全体幅
 
             // 縦　サイズ(y)
             float labelRowHeight = 10;                              // インデックス１行目高さ
-            float titleVerticalGapRight = 6;                        // インデックス２行目高さ
+            float labelRow2Height = 6;                        // インデックス２行目高さ
             float detailRowHeight = 10;                             // 明細１行の高さ
             // The header is two bands. On both paper sizes the label row spans 34–44 and the
             // second band 44–50. Detail row n (from 0) then starts at 50 + 10n.
             float labelStart = pageTop + labelRowHeight;
-            float labelEnd = labelStart + titleVerticalGapRight;
+            float labelEnd = labelStart + labelRow2Height;
 
             // 横　位置(x)：　座表は左上隅からの相対座標　
             float widthMonValue = 10;                               // 月日列
-            float widthPagenoValue = 25;                            // 帳簿，名称
+            float widthTitleValue = 25;                            // 帳簿，名称
             float widthSummaryValue = paperKind == (int)PAPER_KIND.A4 ? 104 : 76;    // 摘要，課税区分
             float widthDebitValue = 20;                             // 借方列
             float widthCreditValue = 20;                            // 貸方列
@@ -64,14 +64,14 @@ namespace ElnoZo
             // the date column starts at 18, the book column at 28, the memo column at 53, debit at
             // 157 and credit at 177 (all in millimetres).
             float posTitle = pageLeft + widthMonValue;             // 帳簿列開始位置
-            float posSummary = posTitle + widthPagenoValue;        // 摘要開始位置
+            float posSummary = posTitle + widthTitleValue;        // 摘要開始位置
             float debitLabel = posSummary + widthSummaryValue;     // 借方列開始位置
             float creditLabel = debitLabel + widthDebitValue;      // 貸方列開始位置
 
             // 文字列長さ
             float moji_Y = 0.7f;                // 文字の上下余白
-            float accountTitleHeight = 23;      // 勘定科目名表示位置(上からの位置)
-            float pageHeight = 60;              // 会計年度情報長さ　
+            float accountTitleTop = 23;      // 勘定科目名表示位置(上からの位置)
+            float yearLabelWidth = 60;              // 会計年度情報長さ　
             float labelWidth = 80;              // 会計期間情報長さ　　　
             // The period label is right-aligned so that it ends at the right edge of the credit
             // column. On A4 that edge is 177 + 20 = 197, so the label box runs from 117 to 197.
@@ -143,22 +143,22 @@ namespace ElnoZo
 
             //枠線・縦線（インデックス）
             drawRoundRect(e, thinPen, pageLeft, pageTop,
-                indexAreaHeight, indexAreaWidth, 2);//枠線
+                indexAreaWidth, indexAreaHeight, 2);//枠線
 
             e.Graphics.DrawLine(thinPen, posTitle, pageTop,
-                posTitle, pageTop + indexAreaWidth);
+                posTitle, pageTop + indexAreaHeight);
             e.Graphics.DrawLine(thinPen, posSummary, pageTop,
-                posSummary, pageTop + indexAreaWidth);
+                posSummary, pageTop + indexAreaHeight);
             e.Graphics.DrawLine(thinPen, debitLabel, pageTop,
-                debitLabel, pageTop + indexAreaWidth);
+                debitLabel, pageTop + indexAreaHeight);
             e.Graphics.DrawLine(thinPen, creditLabel, pageTop,
-                creditLabel, pageTop + indexAreaWidth);
+                creditLabel, pageTop + indexAreaHeight);
 
             //水平線（見出し）
             e.Graphics.DrawLine(thinPen, pageLeft, labelStart,
-                pageLeft + indexAreaHeight, labelStart); //１行目
+                pageLeft + indexAreaWidth, labelStart); //１行目
             e.Graphics.DrawLine(thinPen, pageLeft, labelEnd,
-                pageLeft + indexAreaHeight, labelEnd); //２行目
+                pageLeft + indexAreaWidth, labelEnd); //２行目
 
             //水平線（明細）
             for (i = 1; i <= PAGE_ROW; i++)
@@ -167,7 +167,7 @@ namespace ElnoZo
                 // so the grid always has PAGE_ROW rows.
                 e.Graphics.DrawLine(thinPen, pageLeft,
                     labelEnd + detailRowHeight * i,
-                    pageLeft + indexAreaHeight,
+                    pageLeft + indexAreaWidth,
                     labelEnd + detailRowHeight * i);
             }
 
@@ -185,7 +185,7 @@ namespace ElnoZo
             str = "帳簿";
             fontHeight = fs.col.GetHeight(e.Graphics);
             l = new RectangleF(posTitle, pageTop + moji_Y,
-                widthPagenoValue, fontHeight);
+                widthTitleValue, fontHeight);
             stringFormat.Alignment = StringAlignment.Near;
             e.Graphics.DrawString(str, fs.col, fontColor, l, stringFormat);
 
@@ -196,7 +196,7 @@ namespace ElnoZo
             // both lines of each detail cell.
             l = new RectangleF(posTitle,
                 labelStart - fontHeight - moji_Y,
-                widthPagenoValue, fontHeight);
+                widthTitleValue, fontHeight);
             stringFormat.Alignment = StringAlignment.Near;
             e.Graphics.DrawString(str, fs.col, fontColor, l, stringFormat);
 
@@ -251,7 +251,7 @@ namespace ElnoZo
             str = accountTitleList[cmBox_AccountTitle.SelectedIndex].name;
             fontHeight = fs.title.GetHeight(e.Graphics);
             l = new RectangleF(0,
-                            accountTitleHeight - fontHeight,
+                            accountTitleTop - fontHeight,
                             pageWidth, fontHeight);
             stringFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(str, fs.title, fontColor, l, stringFormat);
@@ -263,8 +263,8 @@ namespace ElnoZo
                                 pageAll.ToString(), "ﾍﾟｰｼﾞ");	//ページ数表示
                 fontHeight = fs.page.GetHeight(e.Graphics);
                 l = new RectangleF(pageLeft,
-                                accountTitleHeight - fontHeight,
-                                indexAreaHeight, fontHeight);
+                                accountTitleTop - fontHeight,
+                                indexAreaWidth, fontHeight);
                 stringFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, fs.page, fontColor, l, stringFormat);
             }
@@ -293,7 +293,7 @@ namespace ElnoZo
                 fontHeight = fs.col.GetHeight(e.Graphics);
                 l = new RectangleF(pageLeft,
                                 pageTop - fontHeight,
-                                pageHeight, fontHeight);
+                                yearLabelWidth, fontHeight);
                 stringFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(str, fs.PrintMonth, fontColor, l, stringFormat);
             }
@@ -360,8 +360,8 @@ namespace ElnoZo
                 str = cd.name;
                 fontHeight = fs.companyName.GetHeight(e.Graphics);
                 l = new RectangleF(pageLeft,
-                                pageTop + indexAreaWidth + moji_Y,
-                                indexAreaHeight - moji_Y, fontHeight);
+                                pageTop + indexAreaHeight + moji_Y,
+                                indexAreaWidth - moji_Y, fontHeight);
                 stringFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(str, fs.companyName, fontColor, l, stringFormat);
             }
@@ -440,7 +440,7 @@ namespace ElnoZo
                 fontHeight = fs.accountTitleTabKind.GetHeight(e.Graphics);
                 l = new RectangleF(posTitle,
                                 labelEnd + detailRowHeight * i + moji_Y,
-                                widthPagenoValue, fontHeight);
+                                widthTitleValue, fontHeight);
                 stringFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(str, fs.accountTitleTabKind, fontColor, l, stringFormat);
 
@@ -449,7 +449,7 @@ namespace ElnoZo
                 fontHeight = fs.accountTitleTabName.GetHeight(e.Graphics);
                 l = new RectangleF(posTitle,
                                 labelEnd + detailRowHeight * (i + 1) - fontHeight - moji_Y,
-                                widthPagenoValue, fontHeight);
+                                widthTitleValue, fontHeight);
                 stringFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(str, fs.accountTitleTabName, fontColor, l, stringFormat);
 
@@ -611,8 +611,8 @@ namespace ElnoZo
             Font f = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
             fontHeight = f.GetHeight(e.Graphics);
             l = new RectangleF(pageLeft,
-                            (pageTop + indexAreaWidth) / 2 - fontHeight,
-                            indexAreaHeight, fontHeight);
+                            (pageTop + indexAreaHeight) / 2 - fontHeight,
+                            indexAreaWidth, fontHeight);
             stringFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", f, new SolidBrush(Color.Gray), l, stringFormat);
 

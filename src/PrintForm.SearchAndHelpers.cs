@@ -32,11 +32,10 @@ namespace ElnoZo
             float titley = 23;          //画面名位置
             float framex = 18;          //印刷枠位置
             float framey = 44;          //印刷枠位置
-            // This is the frame's height, not its width. framewidth3 is the width.
-            float framewidth2 = paperKind == (int)PAPER_KIND.A4 ? 232 : 192;
+            float frameheight = paperKind == (int)PAPER_KIND.A4 ? 232 : 192;
             // The frame width equals the sum of the column widths. On A4: 10 + 25 + 25 + 79 + 20 +
             // 20 = 179. On B5 the memo column is 51, giving 151.
-            float framewidth3 = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;
+            float framewidth = paperKind == (int)PAPER_KIND.A4 ? 179 : 151;
             float col1height = 10;
             float lineheight = 6;
 
@@ -53,12 +52,12 @@ namespace ElnoZo
             float debtorx = memox + memowidth;
             float creditorx = debtorx + 20;
 
-            float boxwidth = 0.7f;
+            float textmargin = 0.7f;
 
-            float linewidth = 80;
+            float periodwidth = 80;
             // The period text is right-aligned in a box whose right edge is creditorx + 20, so it
             // ends flush with the frame's right edge.
-            float rightx = creditorx + 20 - linewidth;
+            float rightx = creditorx + 20 - periodwidth;
 
             Pen blackPen = new Pen(Color.Black, 0.15f);                                                       //黒ペン
             string s;
@@ -102,22 +101,22 @@ namespace ElnoZo
             int iPage = (PrintData.printPos / LINE_NUM_SEARCH) + 1;
 
             /* 罫線 */
-            drawRoundRect(e, blackPen, framex, framey, framewidth3, framewidth2, 2);
+            drawRoundRect(e, blackPen, framex, framey, framewidth, frameheight, 2);
 
-            e.Graphics.DrawLine(blackPen, tab1x, framey, tab1x, framey + framewidth2);
-            e.Graphics.DrawLine(blackPen, tab2x, framey, tab2x, framey + framewidth2);
-            e.Graphics.DrawLine(blackPen, memox, framey, memox, framey + framewidth2);
-            e.Graphics.DrawLine(blackPen, debtorx, framey, debtorx, framey + framewidth2);
-            e.Graphics.DrawLine(blackPen, creditorx, framey, creditorx, framey + framewidth2);
+            e.Graphics.DrawLine(blackPen, tab1x, framey, tab1x, framey + frameheight);
+            e.Graphics.DrawLine(blackPen, tab2x, framey, tab2x, framey + frameheight);
+            e.Graphics.DrawLine(blackPen, memox, framey, memox, framey + frameheight);
+            e.Graphics.DrawLine(blackPen, debtorx, framey, debtorx, framey + frameheight);
+            e.Graphics.DrawLine(blackPen, creditorx, framey, creditorx, framey + frameheight);
 
-            e.Graphics.DrawLine(blackPen, framex, line1y, framex + framewidth3, line1y);
-            e.Graphics.DrawLine(blackPen, framex, line2y, framex + framewidth3, line2y);
+            e.Graphics.DrawLine(blackPen, framex, line1y, framex + framewidth, line1y);
+            e.Graphics.DrawLine(blackPen, framex, line2y, framex + framewidth, line2y);
 
             // Each data row is 10 mm tall: row i spans line2y + 10*i to line2y + 10*(i+1). The 6
             // mm band between line1y and line2y is kept for the carried-forward amounts.
             for (i = 1; i <= LINE_NUM_SEARCH; i++)
             {
-                e.Graphics.DrawLine(blackPen, framex, line2y + 10 * i, framex + framewidth3, line2y + 10 * i);
+                e.Graphics.DrawLine(blackPen, framex, line2y + 10 * i, framex + framewidth, line2y + 10 * i);
             }
 
             /* 日付見出し */
@@ -132,13 +131,13 @@ namespace ElnoZo
             /* 帳簿見出し */
             s = "帳簿";
             height = pfs.col.GetHeight(e.Graphics);
-            rect = new RectangleF(tab1x, framey + boxwidth, 25, height);
+            rect = new RectangleF(tab1x, framey + textmargin, 25, height);
             stf.Alignment = StringAlignment.Near;
             e.Graphics.DrawString(s, pfs.col, sb, rect, stf);
 
             s = "名称";
             height = pfs.col.GetHeight(e.Graphics);
-            rect = new RectangleF(tab1x, line1y - height - boxwidth, 25, height);
+            rect = new RectangleF(tab1x, line1y - height - textmargin, 25, height);
             stf.Alignment = StringAlignment.Near;
             e.Graphics.DrawString(s, pfs.col, sb, rect, stf);
 
@@ -152,14 +151,14 @@ namespace ElnoZo
             /* 摘要見出し */
             s = "摘　　　　要";
             height = pfs.col.GetHeight(e.Graphics);
-            rect = new RectangleF(memox, framey + boxwidth, memowidth, height);
+            rect = new RectangleF(memox, framey + textmargin, memowidth, height);
             stf.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(s, pfs.col, sb, rect, stf);
 
             /* 課税区分見出し */
             s = "課税区分";
             height = pfs.col_Small.GetHeight(e.Graphics);
-            rect = new RectangleF(memox, line1y - height - boxwidth, memowidth, height);
+            rect = new RectangleF(memox, line1y - height - textmargin, memowidth, height);
             stf.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(s, pfs.col_Small, sb, rect, stf);
 
@@ -169,7 +168,7 @@ namespace ElnoZo
             {
                 s = companyData.nameFreeItem;
                 height = pfs.col_Small.GetHeight(e.Graphics);
-                rect = new RectangleF(memox, line1y - height - boxwidth, memowidth, height);
+                rect = new RectangleF(memox, line1y - height - textmargin, memowidth, height);
                 stf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, pfs.col_Small, sb, rect, stf);
             }
@@ -199,7 +198,7 @@ namespace ElnoZo
             s = searchStr;
             height = pfs.tabName.GetHeight(e.Graphics);
             // The search text is bottom-aligned in the gap between the title and the frame.
-            rect = new RectangleF(framex, titley + boxwidth, framewidth3, framey - titley - boxwidth);
+            rect = new RectangleF(framex, titley + textmargin, framewidth, framey - titley - textmargin);
             stf.Alignment = StringAlignment.Near;
             stf.LineAlignment = StringAlignment.Far;
             e.Graphics.DrawString(s, pfs.tabName, sb, rect, stf);
@@ -211,7 +210,7 @@ namespace ElnoZo
             {
                 s = iPage + "/" + allPage + "ﾍﾟｰｼﾞ";
                 height = pfs.page.GetHeight(e.Graphics);
-                rect = new RectangleF(framex, titley - height, framewidth3, height);
+                rect = new RectangleF(framex, titley - height, framewidth, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.page, sb, rect, stf);
             }
@@ -253,7 +252,7 @@ namespace ElnoZo
                         enddate.ToString("yyyy") + "年" + endMonth + "月";
                 }
                 height = pfs.col.GetHeight(e.Graphics);
-                rect = new RectangleF(rightx, framey - height, linewidth, height);
+                rect = new RectangleF(rightx, framey - height, periodwidth, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.AccountingPeriod, sb, rect, stf);
             }
@@ -263,7 +262,7 @@ namespace ElnoZo
             {
                 s = companyData.name;
                 height = pfs.companyName.GetHeight(e.Graphics);
-                rect = new RectangleF(framex, framey + framewidth2 + boxwidth, framewidth3 - boxwidth, height);
+                rect = new RectangleF(framex, framey + frameheight + textmargin, framewidth - textmargin, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.companyName, sb, rect, stf);
             }
@@ -276,19 +275,19 @@ namespace ElnoZo
                 // job.
                 s = StrConv.toCommaMoney(PrintData.totalDebtor.ToString());
                 height = pfs.money.GetHeight(e.Graphics);
-                rect = new RectangleF(debtorx, line1y + boxwidth, 20, height);
+                rect = new RectangleF(debtorx, line1y + textmargin, 20, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
 
                 s = StrConv.toCommaMoney(PrintData.totalCreditor.ToString());
                 height = pfs.money.GetHeight(e.Graphics);
-                rect = new RectangleF(creditorx, line1y + boxwidth, 20, height);
+                rect = new RectangleF(creditorx, line1y + textmargin, 20, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
 
                 s = "<<前ページからの繰越>>";
                 height = pfs.col.GetHeight(e.Graphics);
-                rect = new RectangleF(memox, line1y + boxwidth, memowidth, height);
+                rect = new RectangleF(memox, line1y + textmargin, memowidth, height);
                 stf.Alignment = StringAlignment.Center;
                 e.Graphics.DrawString(s, pfs.col, sb, rect, stf);
             }
@@ -305,7 +304,7 @@ namespace ElnoZo
                     s = (PrintData.data[PrintData.printPos].date).ToString().Substring(4, 2) + "." +
                         (PrintData.data[PrintData.printPos].date).ToString().Substring(6, 2);
                     height = pfs.date.GetHeight(e.Graphics);
-                    rect = new RectangleF(datex, line2y + 10 * i + boxwidth, col1height, height);
+                    rect = new RectangleF(datex, line2y + 10 * i + textmargin, col1height, height);
                     stf.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(s, pfs.date, sb, rect, stf);
                 }
@@ -324,13 +323,13 @@ namespace ElnoZo
                 }
 
                 height = pfs.accountTitleTabKind.GetHeight(e.Graphics);
-                rect = new RectangleF(tab1x, line2y + 10 * i + boxwidth, 25, height);
+                rect = new RectangleF(tab1x, line2y + 10 * i + textmargin, 25, height);
                 stf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, pfs.accountTitleTabKind, sb, rect, stf);
 
                 s = tabData.name;
                 height = pfs.accountTitleTabName.GetHeight(e.Graphics);
-                rect = new RectangleF(tab1x, line2y + 10 * (i + 1) - height - boxwidth, 25, height);
+                rect = new RectangleF(tab1x, line2y + 10 * (i + 1) - height - textmargin, 25, height);
                 stf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, pfs.accountTitleTabName, sb, rect, stf);
 
@@ -338,7 +337,7 @@ namespace ElnoZo
                 dataset.accountTitle.getById(out errMsg, out logMsg, out accountTitleData, PrintData.data[PrintData.printPos].idAccountTitle);
                 s = accountTitleData.name;
                 height = pfs.accountTitle.GetHeight(e.Graphics);
-                rect = new RectangleF(tab2x, line2y + 10 * i + boxwidth, 25, height);
+                rect = new RectangleF(tab2x, line2y + 10 * i + textmargin, 25, height);
                 stf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, pfs.accountTitle, sb, rect, stf);
 
@@ -354,7 +353,7 @@ namespace ElnoZo
                 }
 
                 height = pfs.memo.GetHeight(e.Graphics);
-                rect = new RectangleF(memox, line2y + 10 * i + boxwidth, memowidth, height);
+                rect = new RectangleF(memox, line2y + 10 * i + textmargin, memowidth, height);
                 stf.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(s, pfs.memo, sb, rect, stf);
 
@@ -375,7 +374,7 @@ namespace ElnoZo
                 }
 
                 height = pfs.tax.GetHeight(e.Graphics);
-                rect = new RectangleF(memox, line2y + 10 * (i + 1) - height - boxwidth, memowidth, height);
+                rect = new RectangleF(memox, line2y + 10 * (i + 1) - height - textmargin, memowidth, height);
                 stf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(s, pfs.tax, sb, rect, stf);
 
@@ -383,7 +382,7 @@ namespace ElnoZo
                 {
                     s = PrintData.data[PrintData.printPos].freeMemo;
                     height = pfs.freeMemo.GetHeight(e.Graphics);
-                    rect = new RectangleF(memox, line2y + 10 * (i + 1) - height - boxwidth, memowidth, height);
+                    rect = new RectangleF(memox, line2y + 10 * (i + 1) - height - textmargin, memowidth, height);
                     stf.Alignment = StringAlignment.Near;
                     e.Graphics.DrawString(s, pfs.freeMemo, sb, rect, stf);
                 }
@@ -402,7 +401,7 @@ namespace ElnoZo
                     PrintData.totalDebtor += money;
                     s = StrConv.toCommaMoney(money.ToString());
                     height = pfs.money.GetHeight(e.Graphics);
-                    rect = new RectangleF(debtorx, line2y + 10 * i + boxwidth, 20, height);
+                    rect = new RectangleF(debtorx, line2y + 10 * i + textmargin, 20, height);
                     stf.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
                 }
@@ -414,7 +413,7 @@ namespace ElnoZo
                     PrintData.totalCreditor += money;
                     s = StrConv.toCommaMoney(money.ToString());
                     height = pfs.money.GetHeight(e.Graphics);
-                    rect = new RectangleF(creditorx, line2y + 10 * i + boxwidth, 20, height);
+                    rect = new RectangleF(creditorx, line2y + 10 * i + textmargin, 20, height);
                     stf.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
                 }
@@ -436,26 +435,26 @@ namespace ElnoZo
             height = pfs.col.GetHeight(e.Graphics);
             // The total or carry-forward line goes in the row right after the last entry. On a
             // full page that is the row below the last ruled line.
-            rect = new RectangleF(memox, line2y + 10 * i + boxwidth, memowidth, height);
+            rect = new RectangleF(memox, line2y + 10 * i + textmargin, memowidth, height);
             stf.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(s, pfs.col, sb, rect, stf);
 
             s = StrConv.toCommaMoney(PrintData.totalDebtor.ToString());
             height = pfs.money.GetHeight(e.Graphics);
-            rect = new RectangleF(debtorx, line2y + 10 * i + boxwidth, 20, height);
+            rect = new RectangleF(debtorx, line2y + 10 * i + textmargin, 20, height);
             stf.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
 
             s = StrConv.toCommaMoney(PrintData.totalCreditor.ToString());
             height = pfs.money.GetHeight(e.Graphics);
-            rect = new RectangleF(creditorx, line2y + 10 * i + boxwidth, 20, height);
+            rect = new RectangleF(creditorx, line2y + 10 * i + textmargin, 20, height);
             stf.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(s, pfs.money, sb, rect, stf);
 
             /* 体験版の印字 */
             Font font = new Font("ＭＳ ゴシック", 30, GraphicsUnit.Millimeter);
             height = font.GetHeight(e.Graphics);
-            rect = new RectangleF(framex, (framey + framewidth2) / 2 - height, framewidth3, height);
+            rect = new RectangleF(framex, (framey + frameheight) / 2 - height, framewidth, height);
             stf.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", font, new SolidBrush(Color.Gray), rect, stf);
 

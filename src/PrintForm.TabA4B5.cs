@@ -27,19 +27,19 @@ namespace ElnoZo
             // bottom at 34 + 242 = 276, for the total line.
             int m_rowCount = paperKind == (int)PAPER_KIND.A4 ? LINE_NUM_TAB_A4 : LINE_NUM_TAB_B5;
             float m_funcWidth = (paperKind == (int)PAPER_KIND.A4) ? 210 : 182;                    // 切り取り線要因による用紙幅
-            float m_date = 10;
+            float m_rowHeight = 10;
             float m_top = 23;
             float m_line = 34;
             float m_left = 18;
-            float m_right = (paperKind == (int)PAPER_KIND.A4) ? 242 : 202;                       // 表の高さ
+            float m_height = (paperKind == (int)PAPER_KIND.A4) ? 242 : 202;                       // 表の高さ
             float m_width = (paperKind == (int)PAPER_KIND.A4) ? 179 : 151;
             float m_line1 = 10;
             float m_line2 = 6;      // Ⅴ2.20.0 '13/09/25 （摘要行Y軸調整）
             // The header row ends at 44 mm and the carry-over row at 50 mm (m_line4). Entry rows
-            // start at 50 mm, each m_date (10 mm) high.
+            // start at 50 mm, each m_rowHeight (10 mm) high.
             float m_line3 = m_line + m_line1;
             float m_line4 = m_line3 + m_line2;
-            float m_pagen = 10;                                                 // Ⅴ2.20.0 '13/09/25 （月日欄印刷開始位置Y軸調整）
+            float m_dateWidth = 10;                                                 // Ⅴ2.20.0 '13/09/25 （月日欄印刷開始位置Y軸調整）
             float m_accountTitle = 25;
             float m_memo = (paperKind == (int)PAPER_KIND.A4) ? 77 : 49;
             float m_incomePrice = 20;
@@ -49,17 +49,17 @@ namespace ElnoZo
             // and 170 + 27 = 197 = m_left + m_width. On B5 the narrower memo column gives 28, 53,
             // 102, 122 and 142, ending at 169 = 18 + 151. Changing one column width requires
             // m_width to change with it.
-            float m_left2 = m_left + m_pagen;
+            float m_left2 = m_left + m_dateWidth;
             float m_left3 = m_left2 + m_accountTitle;
             float m_left4 = m_left3 + m_memo;
             float m_left5 = m_left4 + m_incomePrice;
             float m_left6 = m_left5 + m_paymentPrice;
-            float p_slim = 0.7f;
-            float m_base = 60;
-            float m_print = 80;
+            float m_textMargin = 0.7f;
+            float m_yearWidth = 60;
+            float m_periodWidth = 80;
             // The accounting-period text box is 80 mm wide and right-aligned to the table's right
             // edge. On A4 it starts at 197 − 80 = 117.
-            float m_rightLegend = m_left6 + m_balance - m_print;
+            float m_rightLegend = m_left6 + m_balance - m_periodWidth;
 
             Pen pen1 = new Pen(Color.Black, 0.15f);
             string printStr;
@@ -173,27 +173,26 @@ namespace ElnoZo
                     break;
             }
 
-            // m_right is passed as the height of the rounded frame, not as a right edge.
-            drawRoundRect(e, pen1, m_left, m_line, m_width, m_right, 2);
+            drawRoundRect(e, pen1, m_left, m_line, m_width, m_height, 2);
 
-            e.Graphics.DrawLine(pen1, m_left2, m_line, m_left2, m_line + m_right);
-            e.Graphics.DrawLine(pen1, m_left3, m_line, m_left3, m_line + m_right);
-            e.Graphics.DrawLine(pen1, m_left4, m_line, m_left4, m_line + m_right);
-            e.Graphics.DrawLine(pen1, m_left5, m_line, m_left5, m_line + m_right);
-            e.Graphics.DrawLine(pen1, m_left6, m_line, m_left6, m_line + m_right);
+            e.Graphics.DrawLine(pen1, m_left2, m_line, m_left2, m_line + m_height);
+            e.Graphics.DrawLine(pen1, m_left3, m_line, m_left3, m_line + m_height);
+            e.Graphics.DrawLine(pen1, m_left4, m_line, m_left4, m_line + m_height);
+            e.Graphics.DrawLine(pen1, m_left5, m_line, m_left5, m_line + m_height);
+            e.Graphics.DrawLine(pen1, m_left6, m_line, m_left6, m_line + m_height);
 
             e.Graphics.DrawLine(pen1, m_left,        m_line + m_line1, m_left + m_width, m_line + m_line1);
             e.Graphics.DrawLine(pen1, m_left,        m_line4, m_left + m_width, m_line4);
             for (int idx = 1; idx <= m_rowCount; idx++)
             {
-                e.Graphics.DrawLine(pen1, m_left, m_line4 + (m_date * idx), m_left + m_width, m_line4 + (m_date * idx));
+                e.Graphics.DrawLine(pen1, m_left, m_line4 + (m_rowHeight * idx), m_left + m_width, m_line4 + (m_rowHeight * idx));
             }
 
             // 見出し印刷
             printStr = "月日";
             // Header labels are vertically centred in the 10 mm header row.
             fontHeight = printFont.col.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left, m_line + (m_line1 - fontHeight) / 2, m_pagen, fontHeight);
+            dateRect = new RectangleF(m_left, m_line + (m_line1 - fontHeight) / 2, m_dateWidth, fontHeight);
             drawFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(printStr, printFont.col, nomlBrush, dateRect, drawFormat);
             printStr = "相 手 科 目";
@@ -205,13 +204,13 @@ namespace ElnoZo
             fontHeight = printFont.col.GetHeight(e.Graphics);
             // The memo heading sits at the top of the header cell and the tax-category heading at
             // the bottom, so both fit in one cell.
-            dateRect = new RectangleF(m_left3, m_line + p_slim, m_memo, fontHeight);
+            dateRect = new RectangleF(m_left3, m_line + m_textMargin, m_memo, fontHeight);
             drawFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(printStr, printFont.col, nomlBrush, dateRect, drawFormat);
 
             printStr = "課税区分";
             fontHeight = printFont.col_Small.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left3, (m_line + m_line1) - fontHeight - p_slim, m_memo, fontHeight);  // Version 2.11.0 '13/04/15
+            dateRect = new RectangleF(m_left3, (m_line + m_line1) - fontHeight - m_textMargin, m_memo, fontHeight);  // Version 2.11.0 '13/04/15
             drawFormat.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(printStr, printFont.col_Small, nomlBrush, dateRect, drawFormat);
 
@@ -222,7 +221,7 @@ namespace ElnoZo
                 fontHeight = printFont.col_Small.GetHeight(e.Graphics);
                 // The free-item heading shares the bottom line with the tax-category heading. It
                 // is left-aligned while the other is right-aligned, so the two do not overlap.
-                dateRect = new RectangleF(m_left3, (m_line + m_line1) - fontHeight - p_slim, m_memo, fontHeight);  // Version 2.11.0 '13/04/15
+                dateRect = new RectangleF(m_left3, (m_line + m_line1) - fontHeight - m_textMargin, m_memo, fontHeight);  // Version 2.11.0 '13/04/15
                 drawFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(printStr, printFont.col_Small, nomlBrush, dateRect, drawFormat);
             }
@@ -272,7 +271,7 @@ namespace ElnoZo
                 // Remember the name line's height so the period line is stacked above it, not
                 // drawn over it.
                 txtMarginY = fontHeight;
-                dateRect = new RectangleF(m_left, m_line - fontHeight - p_slim, m_width, fontHeight);
+                dateRect = new RectangleF(m_left, m_line - fontHeight - m_textMargin, m_width, fontHeight);
                 drawFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(printStr, printFont.tabName, nomlBrush, dateRect, drawFormat);
             }
@@ -285,7 +284,7 @@ namespace ElnoZo
                 // Remember the memo line's height so the accounting-period line is stacked above
                 // it on the right side.
                 txtMarginX = fontHeight;
-                dateRect = new RectangleF(m_left, m_line - fontHeight - p_slim, m_width, fontHeight);
+                dateRect = new RectangleF(m_left, m_line - fontHeight - m_textMargin, m_width, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.tabMemo, nomlBrush, dateRect, drawFormat);
             }
@@ -321,7 +320,7 @@ namespace ElnoZo
                 printStr = (cmBox_StartMonth.Text == cmBox_EndMonth.Text) ? printStr + cmBox_StartMonth.Text
                                                                           : printStr + cmBox_StartMonth.Text + " ～ " + cmBox_EndMonth.Text;
                 fontHeight = printFont.col.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_left, m_line - txtMarginY - fontHeight - p_slim, m_base, fontHeight);
+                dateRect = new RectangleF(m_left, m_line - txtMarginY - fontHeight - m_textMargin, m_yearWidth, fontHeight);
                 drawFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(printStr, printFont.PrintMonth, nomlBrush, dateRect, drawFormat);
             }
@@ -364,7 +363,7 @@ namespace ElnoZo
                 }
 
                 fontHeight = printFont.col.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_rightLegend, m_line - fontHeight - txtMarginX - p_slim, m_print, fontHeight);
+                dateRect = new RectangleF(m_rightLegend, m_line - fontHeight - txtMarginX - m_textMargin, m_periodWidth, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.AccountingPeriod, nomlBrush, dateRect, drawFormat);
             }
@@ -374,7 +373,7 @@ namespace ElnoZo
             {
                 printStr = companyData.name;
                 fontHeight = printFont.companyName.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_left, m_line + m_right + p_slim, m_width - p_slim, fontHeight);
+                dateRect = new RectangleF(m_left, m_line + m_height + m_textMargin, m_width - m_textMargin, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.companyName, nomlBrush, dateRect, drawFormat);
             }
@@ -387,12 +386,12 @@ namespace ElnoZo
                 // ２ページ目以降は繰越金印刷
                 printStr = StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
                 fontHeight = printFont.money.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_left4, m_line3 + p_slim, m_incomePrice, fontHeight);
+                dateRect = new RectangleF(m_left4, m_line3 + m_textMargin, m_incomePrice, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
                 printStr = StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
                 fontHeight = printFont.money.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_left5, m_line3 + p_slim, m_paymentPrice, fontHeight);
+                dateRect = new RectangleF(m_left5, m_line3 + m_textMargin, m_paymentPrice, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
 
@@ -413,7 +412,7 @@ namespace ElnoZo
             }
 
             fontHeight = printFont.col.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left3, m_line3 + p_slim, m_memo, fontHeight);
+            dateRect = new RectangleF(m_left3, m_line3 + m_textMargin, m_memo, fontHeight);
             drawFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(printStr, printFont.col, nomlBrush, dateRect, drawFormat);
 
@@ -421,7 +420,7 @@ namespace ElnoZo
             // entries.
             printStr = StrConv.toCommaMoney(PrintForm.PrintData.balance.ToString());
             fontHeight = printFont.money.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left6, m_line3 + p_slim, m_balance, fontHeight);
+            dateRect = new RectangleF(m_left6, m_line3 + m_textMargin, m_balance, fontHeight);
             drawFormat.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
 
@@ -445,7 +444,7 @@ namespace ElnoZo
                     printStr = PrintForm.PrintData.data[PrintForm.PrintData.printPos].date.ToString().Substring(4, 2) + "."
                              + PrintForm.PrintData.data[PrintForm.PrintData.printPos].date.ToString().Substring(6, 2);
                     fontHeight = printFont.date.GetHeight(e.Graphics);
-                    dateRect = new RectangleF(m_left, m_line4 + (m_date * i) + p_slim, m_pagen, fontHeight);        // Ⅴ2.20.0 '13/09/25 （Y軸調整）この位置へ移動
+                    dateRect = new RectangleF(m_left, m_line4 + (m_rowHeight * i) + m_textMargin, m_dateWidth, fontHeight);        // Ⅴ2.20.0 '13/09/25 （Y軸調整）この位置へ移動
                     drawFormat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(printStr, printFont.date, nomlBrush, dateRect, drawFormat);
                 }
@@ -456,7 +455,7 @@ namespace ElnoZo
                 printStr = accountTitleData.name;
                 // The font's Size is used as the box height here, while other cells use GetHeight.
                 fontHeight = printFont.accountTitle.Size;
-                dateRect = new RectangleF(m_left2, m_line4 + (m_date * i) + p_slim, m_accountTitle, fontHeight);          // Ⅴ2.20.0 '13/09/25 （Y軸調整）この位置へ移動
+                dateRect = new RectangleF(m_left2, m_line4 + (m_rowHeight * i) + m_textMargin, m_accountTitle, fontHeight);          // Ⅴ2.20.0 '13/09/25 （Y軸調整）この位置へ移動
                 drawFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(printStr, printFont.accountTitle, nomlBrush, dateRect, drawFormat);
 
@@ -470,7 +469,7 @@ namespace ElnoZo
                 }
 
                 fontHeight = printFont.memo.GetHeight(e.Graphics);
-                dateRect = new RectangleF(m_left3, m_line4 + (m_date * i) + p_slim, m_memo, fontHeight);
+                dateRect = new RectangleF(m_left3, m_line4 + (m_rowHeight * i) + m_textMargin, m_memo, fontHeight);
                 drawFormat.Alignment = StringAlignment.Near;
                 e.Graphics.DrawString(printStr, printFont.memo, nomlBrush, dateRect, drawFormat);
 
@@ -509,7 +508,7 @@ namespace ElnoZo
                 fontHeight = printFont.tax.GetHeight(e.Graphics);
                 // Tax and free-memo text is bottom-aligned in the row, with its top at the next
                 // row's line minus the font height, so it sits under the memo on the same row.
-                dateRect = new RectangleF(m_left3, m_line4 + (m_date * (i + 1)) - fontHeight - p_slim, m_memo, fontHeight);
+                dateRect = new RectangleF(m_left3, m_line4 + (m_rowHeight * (i + 1)) - fontHeight - m_textMargin, m_memo, fontHeight);
                 drawFormat.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(printStr, printFont.tax, nomlBrush, dateRect, drawFormat);
 
@@ -519,7 +518,7 @@ namespace ElnoZo
                 {
                     printStr = PrintForm.PrintData.data[PrintForm.PrintData.printPos].freeMemo;
                     fontHeight = printFont.freeMemo.GetHeight(e.Graphics);
-                    dateRect = new RectangleF(m_left3, m_line4 + (m_date * (i + 1)) - fontHeight - p_slim, m_memo, fontHeight);
+                    dateRect = new RectangleF(m_left3, m_line4 + (m_rowHeight * (i + 1)) - fontHeight - m_textMargin, m_memo, fontHeight);
                     drawFormat.Alignment = StringAlignment.Near;
                     e.Graphics.DrawString(printStr, printFont.freeMemo, nomlBrush, dateRect, drawFormat);
                 }
@@ -535,7 +534,7 @@ namespace ElnoZo
                     tmpMoney = PrintForm.PrintData.data[PrintForm.PrintData.printPos].debtor;
                     printStr = StrConv.toCommaMoney(tmpMoney.ToString());
                     fontHeight = printFont.money.GetHeight(e.Graphics);
-                    dateRect = new RectangleF(m_left4, m_line4 + (m_date * i) + p_slim, m_incomePrice, fontHeight);
+                    dateRect = new RectangleF(m_left4, m_line4 + (m_rowHeight * i) + m_textMargin, m_incomePrice, fontHeight);
                     drawFormat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
                 }
@@ -550,7 +549,7 @@ namespace ElnoZo
                     tmpMoney = PrintForm.PrintData.data[PrintForm.PrintData.printPos].creditor;
                     printStr = StrConv.toCommaMoney(tmpMoney.ToString());
                     fontHeight = printFont.money.GetHeight(e.Graphics);
-                    dateRect = new RectangleF(m_left5, m_line4 + (m_date * i) + p_slim, m_paymentPrice, fontHeight);
+                    dateRect = new RectangleF(m_left5, m_line4 + (m_rowHeight * i) + m_textMargin, m_paymentPrice, fontHeight);
                     drawFormat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
                 }
@@ -563,7 +562,7 @@ namespace ElnoZo
                 {
                     printStr = StrConv.toCommaMoney(PrintForm.PrintData.balance.ToString());
                     fontHeight = printFont.money.GetHeight(e.Graphics);
-                    dateRect = new RectangleF(m_left6, m_line4 + (m_date * i) + p_slim, m_balance, fontHeight);
+                    dateRect = new RectangleF(m_left6, m_line4 + (m_rowHeight * i) + m_textMargin, m_balance, fontHeight);
                     drawFormat.Alignment = StringAlignment.Far;
                     e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
                 }
@@ -600,22 +599,22 @@ namespace ElnoZo
             fontHeight = printFont.col.GetHeight(e.Graphics);
             // i is the count of rows drawn on this page, so the total line sits directly under the
             // last entry. On a full page it falls in the 6 mm row left below the grid.
-            dateRect = new RectangleF(m_left3, m_line4 + (m_date * i) + p_slim, m_memo, fontHeight);
+            dateRect = new RectangleF(m_left3, m_line4 + (m_rowHeight * i) + m_textMargin, m_memo, fontHeight);
             drawFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString(printStr, printFont.col, nomlBrush, dateRect, drawFormat);
             printStr = StrConv.toCommaMoney(PrintForm.PrintData.totalDebtor.ToString());
             fontHeight = printFont.money.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left4, m_line4 + (m_date * i) + p_slim, m_incomePrice, fontHeight);
+            dateRect = new RectangleF(m_left4, m_line4 + (m_rowHeight * i) + m_textMargin, m_incomePrice, fontHeight);
             drawFormat.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
             printStr = StrConv.toCommaMoney(PrintForm.PrintData.totalCreditor.ToString());
             fontHeight = printFont.money.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left5, m_line4 + (m_date * i) + p_slim, m_paymentPrice, fontHeight);
+            dateRect = new RectangleF(m_left5, m_line4 + (m_rowHeight * i) + m_textMargin, m_paymentPrice, fontHeight);
             drawFormat.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
             printStr = StrConv.toCommaMoney(PrintForm.PrintData.balance.ToString());
             fontHeight = printFont.money.GetHeight(e.Graphics);
-            dateRect = new RectangleF(m_left6, m_line4 + (m_date * i) + p_slim, m_balance, fontHeight);
+            dateRect = new RectangleF(m_left6, m_line4 + (m_rowHeight * i) + m_textMargin, m_balance, fontHeight);
             drawFormat.Alignment = StringAlignment.Far;
             e.Graphics.DrawString(printStr, printFont.money, nomlBrush, dateRect, drawFormat);
 
@@ -624,7 +623,7 @@ namespace ElnoZo
             fontHeight = ItemFont.GetHeight(e.Graphics);
             // The trial watermark is centred horizontally, with its bottom edge at the midpoint of
             // the table's vertical extent.
-            dateRect = new RectangleF(m_left, (m_line + m_right) / 2 - fontHeight, m_width, fontHeight);
+            dateRect = new RectangleF(m_left, (m_line + m_height) / 2 - fontHeight, m_width, fontHeight);
             drawFormat.Alignment = StringAlignment.Center;
             e.Graphics.DrawString("体 験 版", ItemFont, new SolidBrush(Color.Gray), dateRect, drawFormat);
 

@@ -19,7 +19,7 @@ namespace ElnoZo {
         private bool printTab_Cash(System.Drawing.Printing.PrintPageEventArgs e) {
             const int TAB_ROWS_CASH = LINE_NUM_TAB_CASH;
             const float WIDTH_PAGE = 187.0f;
-            const float Y_MARGIN = 7.0f;
+            const float Y_LINE_INTERVAL = 7.0f;
             const float Y_TITLE = 18.0f;
             const float X_HOLE = 10.5f;
             const float Y_COL_TITLE = 37.0f;
@@ -149,7 +149,7 @@ namespace ElnoZo {
             int i;
             for (i = 0; i < TAB_ROWS_CASH && PrintForm.PrintData.printPos < PrintForm.PrintData.data.Count; i++) {
 
-                fontY = Y_DATA + Y_MARGIN * i + OFFSET_ADJUST_Y;
+                fontY = Y_DATA + Y_LINE_INTERVAL * i + OFFSET_ADJUST_Y;
                 // The date is printed only on a page's first row or when it differs from the row
                 // above. The i == 0 test comes first, so printPos - 1 is never read on the first
                 // row of the first page.
@@ -244,7 +244,7 @@ namespace ElnoZo {
             }
             // i now counts the rows drawn, so this line sits directly below the last entry. On a
             // full page it lands on row 27, at 43 + 7 × 27 = 232 mm.
-            fontY = Y_DATA + Y_MARGIN * i + OFFSET_ADJUST_Y;
+            fontY = Y_DATA + Y_LINE_INTERVAL * i + OFFSET_ADJUST_Y;
             width = font.col_Small.GetHeight(e.Graphics);
             rect = new RectangleF(X_MEMO, fontY, X_COL_MEMO, width);
             sf.Alignment = StringAlignment.Center;
@@ -300,7 +300,7 @@ namespace ElnoZo {
             // positions differ.
             const int TAB_ROWS_BANK = LINE_NUM_TAB_BANK;
             const float WIDTH_PAGE = 187.0f;
-            const float Y_MARGIN = 7.0f;
+            const float Y_LINE_INTERVAL = 7.0f;
             const float Y_TITLE = 18.0f;
             // Without the left-hole offset this form adds 0 mm, while the cash form adds 0.5 mm.
             const float X_HOLE = 7.8f;
@@ -412,7 +412,7 @@ namespace ElnoZo {
             int i;
             for (i = 0; i < TAB_ROWS_BANK && PrintForm.PrintData.printPos < PrintForm.PrintData.data.Count; i++) {
 
-                fontY = Y_DATA + Y_MARGIN * i + OFFSET_ADJUST_Y;
+                fontY = Y_DATA + Y_LINE_INTERVAL * i + OFFSET_ADJUST_Y;
                 // The i == 0 test must stay first so that printPos - 1 is not read for the first
                 // row.
                 if (i == 0 || PrintForm.PrintData.data[PrintForm.PrintData.printPos].date != PrintForm.PrintData.data[PrintForm.PrintData.printPos - 1].date) {
@@ -484,7 +484,7 @@ namespace ElnoZo {
                 str = "<<次ページへ繰越>>";
             }
             // This is placed directly below the last row drawn on this page.
-            fontY = Y_DATA + Y_MARGIN * i + OFFSET_ADJUST_Y;
+            fontY = Y_DATA + Y_LINE_INTERVAL * i + OFFSET_ADJUST_Y;
             float width2 = font.col_Small.GetHeight(e.Graphics);
             rect = new RectangleF(X_MEMO, fontY, X_COL_MEMO, width2);
             sf.Alignment = StringAlignment.Center;
