@@ -11,7 +11,7 @@ using CompLib;
 namespace ElnoZo
 {
     /// <summary>
-    /// section PrintForm : 印刷画面
+    /// PrintForm : 印刷画面
     /// </summary>
     public partial class PrintForm : Form
     {

@@ -10,7 +10,7 @@ using CompLib;
 namespace ElnoZo
 {
     /// <summary>
-    /// [UI] 印刷プレビュー
+    /// 印刷プレビュー
     /// </summary>
     public partial class PrintForm : Form
     {
@@ -98,7 +98,6 @@ namespace ElnoZo
             decimal tmpMoney;
             string errMsg;
 
-            // Version 2.36 '13/09/28 ORMapping使用リファクタリング
             dataset.companyData.get(out errMsg, out logMsg, out companyData);
 
             // 印刷ページ数を算出
