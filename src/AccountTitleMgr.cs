@@ -365,35 +365,35 @@ namespace ElnoZo {
 			
 			for ( int i = 0; i < count; i++ ) {
 				switch ( tabKind ) {
-				case 0: {
+				case (int)TAB_KIND.CASH: {
 					if ( listData[i].CfgCash.order == pos ) {
 						data = listData[i];
 						return 0;
 					}
 					break;
 				}
-				case 1: {
+				case (int)TAB_KIND.PETTY_CASH: {
 					if ( listData[i].CfgPettyCash.order == pos ) {
 						data = listData[i];
 						return 0;
 					}
 					break;
 				}
-				case 2: {
+				case (int)TAB_KIND.CREDIT: {
 					if ( listData[i].CfgCredit.order == pos ) {
 						data = listData[i];
 						return 0;
 					}
 					break;
 				}
-				case 3: {
+				case (int)TAB_KIND.CREDIT_SALES: {
 					if ( listData[i].CfgCreditSales.order == pos ) {
 						data = listData[i];
 						return 0;
 					}
 					break;
 				}
-				case 4: {
+				case (int)TAB_KIND.PAYABLE: {
 					if ( listData[i].CfgPayable.order == pos ) {
 						data = listData[i];
 						return 0;
@@ -416,35 +416,35 @@ namespace ElnoZo {
 
 			for ( int i = 0; i < mergecount; i++ ) {
 				switch ( tabKind ) {
-				case 0: {
+				case (int)TAB_KIND.CASH: {
 					if ( mergelistData[i].CfgCash.order == pos ) {
 						data = mergelistData[i];
 						return 0;
 					}
 					break;
 				}
-				case 1: {
+				case (int)TAB_KIND.PETTY_CASH: {
 					if ( mergelistData[i].CfgPettyCash.order == pos ) {
 						data = mergelistData[i];
 						return 0;
 					}
 					break;
 				}
-				case 2: {
+				case (int)TAB_KIND.CREDIT: {
 					if ( mergelistData[i].CfgCredit.order == pos ) {
 						data = mergelistData[i];
 						return 0;
 					}
 					break;
 				}
-				case 3: {
+				case (int)TAB_KIND.CREDIT_SALES: {
 					if ( mergelistData[i].CfgCreditSales.order == pos ) {
 						data = mergelistData[i];
 						return 0;
 					}
 					break;
 				}
-				case 4: {
+				case (int)TAB_KIND.PAYABLE: {
 					if ( mergelistData[i].CfgPayable.order == pos ) {
 						data = mergelistData[i];
 						return 0;
@@ -527,31 +527,31 @@ namespace ElnoZo {
 			targetData2 = listData[pos2];
 
 			switch ( tabKind ) {
-			case 0: {
+			case (int)TAB_KIND.CASH: {
 				workOrder = listData[pos2].CfgCash.order;
 				targetData2.CfgCash.order = listData[pos1].CfgCash.order;
 				targetData1.CfgCash.order = workOrder;
 				break;
 			}
-			case 1: {
+			case (int)TAB_KIND.PETTY_CASH: {
 				workOrder = listData[pos2].CfgPettyCash.order;
 				targetData2.CfgPettyCash.order = listData[pos1].CfgPettyCash.order;
 				targetData1.CfgPettyCash.order = workOrder;
 				break;
 			}
-			case 2: {
+			case (int)TAB_KIND.CREDIT: {
 				workOrder = listData[pos2].CfgCredit.order;
 				targetData2.CfgCredit.order = listData[pos1].CfgCredit.order;
 				targetData1.CfgCredit.order = workOrder;
 				break;
 			}
-			case 3: {
+			case (int)TAB_KIND.CREDIT_SALES: {
 				workOrder = listData[pos2].CfgCreditSales.order;
 				targetData2.CfgCreditSales.order = listData[pos1].CfgCreditSales.order;
 				targetData1.CfgCreditSales.order = workOrder;
 				break;
 			}
-			case 4: {
+			case (int)TAB_KIND.PAYABLE: {
 				workOrder = listData[pos2].CfgPayable.order;
 				targetData2.CfgPayable.order = listData[pos1].CfgPayable.order;
 				targetData1.CfgPayable.order = workOrder;

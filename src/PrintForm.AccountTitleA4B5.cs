@@ -418,19 +418,19 @@ namespace ElnoZo
                 //帳簿（種類）
                 switch (tabData.kind)
                 {
-                    case 0:
+                    case (int)TAB_KIND.CASH:
                         str = "現金出納帳";
                         break;
-                    case 1:
+                    case (int)TAB_KIND.PETTY_CASH:
                         str = "小口現金出納帳";
                         break;
-                    case 2:
+                    case (int)TAB_KIND.CREDIT:
                         str = "預金出納帳";
                         break;
-                    case 3:
+                    case (int)TAB_KIND.CREDIT_SALES:
                         str = "売掛帳";
                         break;
-                    case 4:
+                    case (int)TAB_KIND.PAYABLE:
                         str = "買掛帳";
                         break;
                     default:
@@ -478,15 +478,15 @@ namespace ElnoZo
                 if (taxingDistrictData.rate != 0)
                 {
                     str = String.Concat(str + taxingDistrictData.rate.ToString() + "%");
-                    switch ((int)taxingDistrictData.roundingOff)//切捨・切上・四捨五入
+                    switch (taxingDistrictData.roundingOff)//切捨・切上・四捨五入
                     {
-                        case 0:
+                        case (int)ROUNDING_OFF.ROUND_DOWN:
                             str += " 切捨て";
                             break;
-                        case 1:
+                        case (int)ROUNDING_OFF.ROUND_UP:
                             str += " 切上げ";
                             break;
-                        case 2:
+                        case (int)ROUNDING_OFF.HALF_ADJUST:
                             str += " 四捨五入";
                             break;
                     }

@@ -160,10 +160,10 @@ namespace ElnoZo
 				int iKind = PrintData.dataDebtCredit[PrintData.printPos].tabData.kind;
 				switch (iKind)
 				{
-					case 3:		//売掛帳
+					case (int)TAB_KIND.CREDIT_SALES:		//売掛帳
 						str = "売掛帳";
 						break;
-					case 4:		//買掛帳
+					case (int)TAB_KIND.PAYABLE:		//買掛帳
 						str = "買掛帳";
 						break;
 					default:
@@ -246,32 +246,32 @@ namespace ElnoZo
 				//回収日・入金日
 				switch (PrintData.dataDebtCredit[PrintData.printPos].tabData.payMonth)
 				{
-					case 0:
+					case (int)PAYMONTH.NOW:
 						str = "当月";
 						break;
-					case 1:
+					case (int)PAYMONTH.AFTER_1:
 						str = "翌月";
 						break;
-					case 2:
+					case (int)PAYMONTH.AFTER_2:
 						str = "翌々月";
 						break;
-					case 3:
+					case (int)PAYMONTH.AFTER_3:
 						str = "３ヵ月後";
 						break;
-					case 4:
+					case (int)PAYMONTH.AFTER_4:
 						str = "４ヵ月後";
 						break;
-					case 5:
+					case (int)PAYMONTH.AFTER_5:
 						str = "５ヵ月後";
 						break;
-					case 6:
+					case (int)PAYMONTH.AFTER_6:
 						str = "６ヵ月後";
 						break;
 				}
 
 				// payDate 0 means the end of the month. Kind 3 (receivable) reads as collection
 				// and every other kind as payment.
-				str = str + " " + (PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate == 0 ? "末" : PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate.ToString() + "日") + (PrintData.dataDebtCredit[PrintData.printPos].tabData.kind == 3  ?  "回収" : "払い");
+				str = str + " " + (PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate == 0 ? "末" : PrintData.dataDebtCredit[PrintData.printPos].tabData.payDate.ToString() + "日") + (PrintData.dataDebtCredit[PrintData.printPos].tabData.kind == (int)TAB_KIND.CREDIT_SALES  ?  "回収" : "払い");
 				float y6 = fontDate.GetHeight(e.Graphics);     // 行高さ取得
 				rectangle1 = new RectangleF(
 					8.0f+10.0f+1.0f+(60.0f + 5.0f) * i,			// x

@@ -314,11 +314,11 @@ namespace ElnoZo
                 // Kinds outside 0 to 4 print no book name.
                 switch (tabData.kind)
                 {
-                    case 0: s = "現金出納帳";break;
-                    case 1: s = "小口現金出納帳"; break;
-                    case 2: s = "預金出納帳"; break;
-                    case 3: s = "売掛帳"; break;
-                    case 4: s = "買掛帳"; break;
+                    case (int)TAB_KIND.CASH: s = "現金出納帳";break;
+                    case (int)TAB_KIND.PETTY_CASH: s = "小口現金出納帳"; break;
+                    case (int)TAB_KIND.CREDIT: s = "預金出納帳"; break;
+                    case (int)TAB_KIND.CREDIT_SALES: s = "売掛帳"; break;
+                    case (int)TAB_KIND.PAYABLE: s = "買掛帳"; break;
                     default: s = ""; break;
                 }
 
@@ -367,9 +367,9 @@ namespace ElnoZo
                     s += taxingDistrictData.rate.ToString( ) + "%";
                     switch (taxingDistrictData.roundingOff)
                     {
-                        case 0: s += " 切捨て"; break;   
-                        case 1: s += " 切上げ"; break;   
-                        case 2: s += " 四捨五入"; break;   
+                        case (int)ROUNDING_OFF.ROUND_DOWN: s += " 切捨て"; break;   
+                        case (int)ROUNDING_OFF.ROUND_UP: s += " 切上げ"; break;   
+                        case (int)ROUNDING_OFF.HALF_ADJUST: s += " 四捨五入"; break;   
                     }
                 }
 
@@ -686,14 +686,14 @@ namespace ElnoZo
                 // including -1 when nothing is selected, falls to the small set.
                 switch (printFontSize) //使用する文字の大きさ
                 {
-                    case 0: //大
+                    case (int)PRINT_FONT_SIZE.LARGE: //大
                         this.accountTitle = new Font("ＭＳ ゴシック", 4, GraphicsUnit.Millimeter);           //相手科目(勘定科目)
                         this.accountTitleTabName = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);    //相手帳簿名
                         this.memo = new Font("ＭＳ ゴシック", 3.5f, GraphicsUnit.Millimeter);                //摘要
                         this.freeMemo = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);               //区分２
                         this.tax = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);                    //課税区分
                         break;
-                    case 1: //中
+                    case (int)PRINT_FONT_SIZE.MIDDLE: //中
                         this.accountTitle = new Font("ＭＳ ゴシック", 3, GraphicsUnit.Millimeter);
                         this.accountTitleTabName = new Font("ＭＳ ゴシック", 2.5f, GraphicsUnit.Millimeter);
                         this.memo = new Font("ＭＳ ゴシック", 2.8f, GraphicsUnit.Millimeter);

@@ -111,23 +111,23 @@ namespace ElnoZo
             // タイトル印刷         Ⅴ2.9.0
             switch (tabKindList[cmBox_TabKind.SelectedIndex])
             {
-                case 0: // 現金出納帳
+                case (int)TAB_KIND.CASH: // 現金出納帳
                     titleStr = "現 金 出 納 帳";
                     break;
 
-                case 1: // 小口現金出納帳
+                case (int)TAB_KIND.PETTY_CASH: // 小口現金出納帳
                     titleStr = "小 口 現 金 出 納 帳";
                     break;
 
-                case 2: // 預金出納帳
+                case (int)TAB_KIND.CREDIT: // 預金出納帳
                     titleStr = "預 金 出 納 帳";
                     break;
 
-                case 3: // 売掛帳
+                case (int)TAB_KIND.CREDIT_SALES: // 売掛帳
                     titleStr = "売 掛 帳";
                     break;
 
-                case 4: // 買掛帳
+                case (int)TAB_KIND.PAYABLE: // 買掛帳
                     titleStr = "買 掛 帳";
                     break;
 
@@ -141,27 +141,27 @@ namespace ElnoZo
             string creditorStr;
             switch (tabKindList[cmBox_TabKind.SelectedIndex])
             {
-                case 0: // 現金出納帳
+                case (int)TAB_KIND.CASH: // 現金出納帳
                     debtorStr = "入金額";
                     creditorStr = "出金額";
                     break;
 
-                case 1: // 小口現金出納帳
+                case (int)TAB_KIND.PETTY_CASH: // 小口現金出納帳
                     debtorStr = "入金額";
                     creditorStr = "出金額";
                     break;
 
-                case 2: // 預金出納帳
+                case (int)TAB_KIND.CREDIT: // 預金出納帳
                     debtorStr = "預入額";
                     creditorStr = "引出額";
                     break;
 
-                case 3: // 売掛帳
+                case (int)TAB_KIND.CREDIT_SALES: // 売掛帳
                     debtorStr = "売上高";
                     creditorStr = "入金額";
                     break;
 
-                case 4: // 買掛帳
+                case (int)TAB_KIND.PAYABLE: // 買掛帳
                     debtorStr = "仕入高";
                     creditorStr = "支払額";
                     break;
